@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="AddInstance.aspx.cs" Inherits="AddInstance" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="AddInstance.aspx.cs" Inherits="AddInstance" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
 <table id="TableHeader1" cellpadding="5" cellspacing="0" width="100%"><tr><td bgcolor="#EBE7E7"><table style="width: 100%"><tr><td style="width: 190px">Step 1. Verify Instance</td><td style="text-align: right"><asp:LinkButton ID="btnVerifyInstance" runat="server" OnClick="btnVerifyInstance_Click">Verify Instance</asp:LinkButton></td></tr></table></td></tr></table>
 <table cellpadding="0" cellspacing="0" width="100%">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="AlertDetail.aspx.cs" Inherits="AlertDetail" Title="DBA Dashboard" Trace="false" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="AlertDetail.aspx.cs" Inherits="AlertDetail" Title="DBA Dashboard" Trace="false" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
                     <tr>
                         <td bgcolor="#EBE7E7" style="width: 128px">

@@ -19,17 +19,6 @@ public partial class DBAContactDetail : System.Web.UI.Page
     public Int32 DBA_Notification_Flag;
     public Int32 DBA_OnCall_Flag;
 
-    
-    protected void Page_Load(object sender, EventArgs e)
-    {
-        if (!IsPostBack)
-        {
-         this.Title = "Evolve/DBA - DBA Contact Detail";
-         lblLogin.Text = User.Identity.Name;
-         GetDBAContactDetails();
-
-        }
-    }
     /// <summary>
     /// Loads the single contact row into the public fields and the form. If the table has no rows,
     /// the fields stay at null and 0, and both boxes stay unchecked.
@@ -104,101 +93,5 @@ public partial class DBAContactDetail : System.Web.UI.Page
         if (DBA_OnCall_Flag == 1)
         { chkboxDBAOnCallFlag.Checked = true; }
     
-    }
- 
-    /// <summary>
-    /// Writes the form back over the contact row. Empty boxes are saved as empty strings, not as
-    /// "na".
-    /// </summary>
-    protected void btnUpdate_Click(object sender, EventArgs e)
-    {
-        // The e-mail validators must pass first. An empty box is not checked by a
-        // RegularExpressionValidator, so blank addresses are still saved.
-        if (!Page.IsValid)
-        { return; }
-
-        SqlConnection cnAdminUpdate;
-        SqlCommand cmADMUpdate;
-
-        String sqlstmtADMUpdate;
-        string DBA_Contact_Name = DataAccess.RemoveSingleQuotes(txtDBAContactName.Text);
-        // Any single quote still left after RemoveSingleQuotes is stripped here, so no stored
-        // value contains one.
-        DBA_Contact_Name = DBA_Contact_Name.Replace("'", "");
-
-        string DBA_Office_Phone = DataAccess.RemoveSingleQuotes(txtDBAOfficePhone.Text);
-        DBA_Office_Phone = DBA_Office_Phone.Replace("'", "");
-
-        string DBA_Mobile_Phone = DataAccess.RemoveSingleQuotes(txtDBAMobilePhone.Text);
-        DBA_Mobile_Phone = DBA_Mobile_Phone.Replace("'", "");
-
-        string DBA_Home_Phone = DataAccess.RemoveSingleQuotes(txtDBAHomePhone.Text);
-        DBA_Home_Phone = DBA_Home_Phone.Replace("'", "");
-
-        string DBA_Contact_Email = DataAccess.RemoveSingleQuotes(txtDBAContactEmail.Text);
-        DBA_Contact_Email = DBA_Contact_Email.Replace("'", "");
-
-        string DBA_OnCall_Contact_Email = DataAccess.RemoveSingleQuotes(txtDBAOnCallContactEmail.Text);
-        DBA_OnCall_Contact_Email = DBA_OnCall_Contact_Email.Replace("'", "");
-
-        if (chkboxDBANotificationFlag.Checked == true)
-        { DBA_Notification_Flag = 1; }
-        else
-        { DBA_Notification_Flag = 0; }
-
-        if (chkboxDBAOnCallFlag.Checked == true)
-        { DBA_OnCall_Flag = 1; }
-        else
-        { DBA_OnCall_Flag = 0; }
-
-        // There is no WHERE clause, so every row in the table receives these values. The table is
-        // expected to hold one row.
-        sqlstmtADMUpdate = "UPDATE [Evolve].[ConfigDBAContactDetail] SET [DBA Contact Name] = @DBA_Contact_Name, [DBA Office Phone] = @DBA_Office_Phone," +
-            " [DBA Mobile Phone] = @DBA_Mobile_Phone, [DBA Home Phone] = @DBA_Home_Phone, [DBA Contact Email] = @DBA_Contact_Email," +
-            " [DBA Notification Flag] = @DBA_Notification_Flag, [DBA OnCall Contact Email] = @DBA_OnCall_Contact_Email, [DBA OnCall Flag] = @DBA_OnCall_Flag";
-
-
-        cnAdminUpdate = new SqlConnection(DataAccess.EvolveConnection());
-        cmADMUpdate = new SqlCommand(sqlstmtADMUpdate, cnAdminUpdate);
-        cmADMUpdate.CommandType = CommandType.Text;
-        // The connection is opened before the parameters are added. Execution only needs it to be
-        // open by the time ExecuteNonQuery runs.
-        cnAdminUpdate.Open();
-
-        cmADMUpdate.Parameters.Add("@DBA_Contact_Name", SqlDbType.VarChar).Value = DBA_Contact_Name;
-        cmADMUpdate.Parameters.Add("@DBA_Office_Phone", SqlDbType.VarChar).Value = DBA_Office_Phone;
-        cmADMUpdate.Parameters.Add("@DBA_Mobile_Phone", SqlDbType.VarChar).Value = DBA_Mobile_Phone;
-        cmADMUpdate.Parameters.Add("@DBA_Home_Phone", SqlDbType.VarChar).Value = DBA_Home_Phone;
-        cmADMUpdate.Parameters.Add("@DBA_Contact_Email", SqlDbType.VarChar).Value = DBA_Contact_Email;
-        cmADMUpdate.Parameters.Add("@DBA_Notification_Flag", SqlDbType.Int).Value = DBA_Notification_Flag;
-        cmADMUpdate.Parameters.Add("@DBA_OnCall_Contact_Email", SqlDbType.VarChar).Value = DBA_OnCall_Contact_Email;
-        cmADMUpdate.Parameters.Add("@DBA_OnCall_Flag", SqlDbType.Int).Value = DBA_OnCall_Flag;
-
-        cmADMUpdate.ExecuteNonQuery();
-        cmADMUpdate.Dispose();
-        cnAdminUpdate.Dispose();
-
-    }
-    /// <summary>
-    /// Only the form is cleared. The database row changes only when Update is clicked after this.
-    /// </summary>
-    protected void btnDelete_Click(object sender, EventArgs e)
-    {
-        txtDBAContactName.Text = "";
-        txtDBAOfficePhone.Text = "";
-        txtDBAMobilePhone.Text = "";
-        txtDBAHomePhone.Text = "";
-        txtDBAContactEmail.Text = "";
-        chkboxDBANotificationFlag.Checked = false;
-        txtDBAOnCallContactEmail.Text = "";
-        chkboxDBAOnCallFlag.Checked = false;
-    }
-    protected void btnTestNotificationEMail_Click(object sender, EventArgs e)
-    {
-
-    }
-    protected void btnTestAlertEM_Click(object sender, EventArgs e)
-    {
-
     }
 }

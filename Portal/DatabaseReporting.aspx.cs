@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 
-public partial class DatabaseReporting : System.Web.UI.Page
+public partial class DatabaseReporting : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     private Database db = DatabaseFactory.CreateDatabase("Application_Data");
 

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="DatabaseVerificationAdmin.aspx.cs" Inherits="DatabaseVerificationAdmin" Title="" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="DatabaseVerificationAdmin.aspx.cs" Inherits="DatabaseVerificationAdmin" Title="" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
                 <table width="100%">
                     <tr>

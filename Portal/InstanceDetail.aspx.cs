@@ -11,7 +11,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Net.Mail;
 using System.Data.SqlClient;
 
-public partial class InstanceDetail : System.Web.UI.Page
+public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     Database db = DatabaseFactory.CreateDatabase("Application_Data");
 

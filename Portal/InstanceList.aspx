@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="InstanceList.aspx.cs" Inherits="InstanceList" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="InstanceList.aspx.cs" Inherits="InstanceList" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
   <table cellpadding="5" cellspacing="0" width="100%">
     <tr><td bgcolor="#EBE7E7"><asp:Label ID="lblResults" runat="server" Font-Bold="False" ForeColor="#003366"></asp:Label></td></tr>

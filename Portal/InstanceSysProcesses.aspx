@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeFile="InstanceSysProcesses.aspx.cs" Inherits="InstanceSysProcesses" %>
+<%@ Page Title="" Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="InstanceSysProcesses.aspx.cs" Inherits="InstanceSysProcesses" %>
 
 <script runat="server">
 

@@ -103,6 +103,21 @@ public partial class InstanceSysProcesses : System.Web.UI.Page
         con.Close();
     }
 
+    protected void GetProcessInfo()
+    {
+        // The grid has fixed bound columns, so sp_who2 must keep returning spid, blocked,
+        // databasename and the rest by those names.
+        DataSet ds = db.ExecuteDataSet(CommandType.Text, "exec sp_who2");
+        gv.DataSource = ds;
+        gv.DataBind();
+    }
+    protected void GetLocks()
+    {
+        // This grid generates its columns, so whatever syslockinfo returns is shown as is.
+        DataSet ds = db.ExecuteDataSet(CommandType.Text, "select * from master.dbo.syslockinfo");
+        gvLocks.DataSource = ds;
+        gvLocks.DataBind();
+    }
     protected void btnRefresh_Click(object sender, EventArgs e)
     {
         LoadGrid();

@@ -12,7 +12,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Net.Mail;
 
 
-public partial class JobDetail : System.Web.UI.Page
+public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     Database db = DatabaseFactory.CreateDatabase("Application_Data");
 

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Security.Cryptography;
 
-public partial class LoginPasswordList : System.Web.UI.Page
+public partial class LoginPasswordList : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -9,7 +9,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using System.Data.Common;
 
-public partial class ServicePackDetailSQLServer : System.Web.UI.Page
+public partial class ServicePackDetailSQLServer : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {

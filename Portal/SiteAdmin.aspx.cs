@@ -8,41 +8,8 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-public class SiteAdmin : System.Web.UI.Page
+public partial class SiteAdmin : System.Web.UI.Page
 {
-    protected HyperLink lnkAddInstance;
-    protected HyperLink lnLoginPassword;
-    protected HyperLink lnkDatabaseVerification;
-    protected HyperLink lnkServicePackReport;
-    protected HyperLink lnkAddDBAContact;
-    protected GridView gv;
-    protected TextBox txtAppName;
-    protected LinkButton btnUpdateAppName;
-    protected TextBox txtFooterText;
-    protected LinkButton btnUpdateFooterText;
-    protected TextBox txtTime1Display;
-    protected LinkButton btnUpdateTime2Display1;
-    protected DropDownList DDLTimeZone1;
-    protected LinkButton btnUpdateTime1TimeZone;
-    protected TextBox txtTime2Display;
-    protected LinkButton btnUpdateTime2Display;
-    protected DropDownList DDLTimeZone2;
-    protected LinkButton btnUpdateTime2TimeZone;
-    protected TextBox txtTime3Display;
-    protected LinkButton btnUpdateTime3Display;
-    protected DropDownList DDLTimeZone3;
-    protected LinkButton btnUpdateTime3TimeZone;
-    protected TextBox txtTime4Display;
-    protected LinkButton btnUpdateTime4Display;
-    protected DropDownList DDLTimeZone4;
-    protected LinkButton btnUpdateTime4TimeZone;
-    protected Image imgLogo;
-    protected FileUpload GetLogo;
-    protected RegularExpressionValidator RegularExpressionValidator1;
-    protected Label lblStatus;
-    protected Button btnChangeLogo;
-    protected Button btnUpdateLogo;
-    protected GridView gv1;
 
     Database db = DatabaseFactory.CreateDatabase("Application_Data");
 
