@@ -23,7 +23,7 @@ public class ADHelper
         // The TimeSpan arguments are days, hours, minutes, seconds and milliseconds, so this is
         // one hour.
         deSearch.ServerTimeLimit = new TimeSpan(0, 1, 0, 0, 0);
-        deSearch.Filter = "(&(objectClass=person) (samaccountname=" + EscapeLdapFilterValue(username) + "))";
+        deSearch.Filter = "(&(objectClass=person)(samaccountname=" + EscapeLdapFilterValue(username) + "))";
         SearchResult results = deSearch.FindOne();
 
         DirectoryEntry _objDirectory = new DirectoryEntry();
@@ -63,7 +63,7 @@ public class ADHelper
 
         DirectorySearcher deSearch = new DirectorySearcher(entry);
         deSearch.ServerTimeLimit = new TimeSpan(0, 1, 0, 0, 0);
-        deSearch.Filter = "(&(objectClass=person) (samaccountname=" + EscapeLdapFilterValue(username) + "))";
+        deSearch.Filter = "(&(objectClass=person)(samaccountname=" + EscapeLdapFilterValue(username) + "))";
         SearchResult results = deSearch.FindOne();
 
         DirectoryEntry _objDirectory = new DirectoryEntry();
@@ -85,7 +85,7 @@ public class ADHelper
         DirectorySearcher _dSearch = new DirectorySearcher();
         _dSearch.SearchRoot = defaultNamingContext;
         // Matches on cn, so the caller must pass the account's common name.
-        _dSearch.Filter = "(&(objectClass=user) (cn=" + EscapeLdapFilterValue(UserName) + "))";
+        _dSearch.Filter = "(&(objectClass=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
         SearchResultCollection _results = _dSearch.FindAll();
 
         if (_results.Count == 0)
