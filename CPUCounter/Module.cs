@@ -1,19 +1,20 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
+using CPUCounter;
 
 internal class Module
 {
 	/// <summary>
-	/// These three have no DllImport, so they bind to native code built into this assembly.
+	/// These three were native code built into this assembly; they bind to the native part (native/cpucounter.c).
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint IsHyperThreadingSupported();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetLogicalProcessorsPerPackage();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetApicId();
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
@@ -37,4 +38,71 @@ internal class Module
 
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("Kernel32.dll")]
 	public unsafe static extern void GetSystemInfo(_SYSTEM_INFO* p0);
+
+	/// <summary>
+	/// Pins the process to each processor in turn and reads its APIC id: a logical id above 0 inside a
+	/// package means hyper-threading is on, and the packages are then the processors over the logical ones.
+	/// </summary>
+	public unsafe static CPUCountStatus CountProcessors(ref int LogicalNum, ref int PhysicalNum)
+	{
+		_SYSTEM_INFO info = new _SYSTEM_INFO();
+		GetSystemInfo(&info);
+		PhysicalNum = (int)info.dwNumberOfProcessors;
+		if (IsHyperThreadingSupported() == 0)
+		{
+			LogicalNum = 1;
+			return CPUCountStatus.HT_NOT_CAPABLE;
+		}
+		LogicalNum = (int)GetLogicalProcessorsPerPackage();
+		if (LogicalNum < 1)
+			return CPUCountStatus.HT_NOT_CAPABLE;
+
+		byte mask = 0xFF;
+		for (int i = 1; i < LogicalNum; i *= 2)
+			mask = (byte)(mask << 1);
+		void* process = GetCurrentProcess();
+		uint processMask, systemMask;
+		GetProcessAffinityMask(process, &processMask, &systemMask);
+		if (processMask != systemMask)
+		{
+			PhysicalNum = -1;
+			return CPUCountStatus.HT_CANNOT_DETECT;
+		}
+		bool htEnabled = false;
+		for (uint bit = 1; bit != 0 && bit <= processMask; bit <<= 1)
+		{
+			if ((bit & processMask) != 0 && SetProcessAffinityMask(process, bit) != 0)
+			{
+				Sleep(0);
+				if ((GetApicId() & ~mask & 0xFF) != 0)
+					htEnabled = true;
+			}
+		}
+		SetProcessAffinityMask(process, processMask);
+
+		if (LogicalNum == 1)
+			return CPUCountStatus.HT_DISABLED;
+		if (!htEnabled)
+			return CPUCountStatus.HT_SUPPORTED_NOT_ENABLED;
+		PhysicalNum /= LogicalNum;
+		return CPUCountStatus.HT_ENABLED;
+	}
+}
+
+/// <summary>
+/// Win32 SYSTEM_INFO; pointer-sized members, so 36 bytes in a 32-bit process and 48 in a 64-bit one.
+/// </summary>
+internal struct _SYSTEM_INFO
+{
+	public ushort wProcessorArchitecture;
+	public ushort wReserved;
+	public uint dwPageSize;
+	public System.IntPtr lpMinimumApplicationAddress;
+	public System.IntPtr lpMaximumApplicationAddress;
+	public System.UIntPtr dwActiveProcessorMask;
+	public uint dwNumberOfProcessors;
+	public uint dwProcessorType;
+	public uint dwAllocationGranularity;
+	public ushort wProcessorLevel;
+	public ushort wProcessorRevision;
 }
