@@ -5,6 +5,10 @@ GO
 CREATE LOGIN [DBA\portal] FROM WINDOWS
 UPDATE spt_server SET value = 'DBA\portal' WHERE property = 'IntegratedLogin'
 GO
+-- The site signs in to Application_Data as sa (Portal/Web.config).
+ALTER LOGIN sa WITH PASSWORD = 'DbaPortal1'
+ALTER LOGIN sa ENABLE
+GO
 CREATE LOGIN app_sales WITH PASSWORD = 'Sales#Pass2024', CHECK_POLICY = ON, DEFAULT_DATABASE = Sales
 CREATE LOGIN report_reader WITH PASSWORD = 'Reports#Pass2024', CHECK_POLICY = ON, CHECK_EXPIRATION = ON
 CREATE LOGIN legacy_app WITH PASSWORD = 'legacy', CHECK_POLICY = OFF
