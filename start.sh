@@ -12,7 +12,7 @@ halt() {
   rm -f "$RUN/$1.pid"
 }
 if [ "${1:-}" = stop ]; then
-  halt nginx; halt fastcgi; halt sql_14331; halt sql
+  halt nginx; halt fastcgi; halt mail; halt sql_14331; halt sql
   [ -f stubs/directory/stop.sh ] && sh stubs/directory/stop.sh
   [ -f stubs/kerberos/stop.sh ] && sh stubs/kerberos/stop.sh
   echo "stopped"; exit 0
@@ -20,7 +20,7 @@ fi
 
 # Build: the solution, and the stand-ins it does not list.
 dotnet build DBAPortal.sln -nologo -v q
-for p in stubs/WindowsAuthentication/WindowsAuthentication.csproj stubs/SqlServer/SqlServer.csproj; do
+for p in stubs/WindowsAuthentication/WindowsAuthentication.csproj stubs/SqlServer/SqlServer.csproj stubs/Mail/Mail.csproj; do
   grep -q "$(basename "$p")" DBAPortal.sln || dotnet build "$p" -nologo -v q
 done
 
@@ -40,6 +40,12 @@ sql() { # pid-name port instance-name data-dir scripts...
 }
 sql sql 1433 LOCALHOST run/sql/LOCALHOST Portal/db/Application_Data.sql stubs/SqlServer/seed/master.1433.sql
 sql sql_14331 14331 LOCALHOST,14331 run/sql/LOCALHOST_14331 stubs/SqlServer/seed/master.14331.sql
+
+# Mail: stubs/Mail takes what SmtpClient sends and drops it as .eml files into the pickup folder.
+if ! alive mail; then
+  nohup dotnet stubs/Mail/bin/Debug/net10.0/MailPickup.dll --port 2525 --folder /tmp/dbaportal/mail > "$RUN/mail.log" 2>&1 &
+  echo $! > "$RUN/mail.pid"
+fi
 
 if ! alive fastcgi; then
   # Mono's file watchers use one inotify instance each and run out of them: the site is restarted by start.sh instead.
