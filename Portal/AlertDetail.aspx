@@ -1,5 +1,9 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="AlertDetail.aspx.cs" Inherits="AlertDetail" Title="DBA Dashboard" Trace="false" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" Runat="Server">
+    <table style="width: 100%">
+        <tr>
+            <td>
+                <table style="width: 100%">
                     <tr>
                         <td bgcolor="#EBE7E7" style="width: 128px">
                             Priority:</td>

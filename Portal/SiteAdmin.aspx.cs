@@ -72,10 +72,10 @@ public partial class SiteAdmin : System.Web.UI.Page
         txtAppName.Text = AppName;
         txtFooterText.Text = FooterText;
 
-        DDLTimeZone1.Items.FindByValue(Time1ID.ToString()).Selected = true;
-        DDLTimeZone2.Items.FindByValue(Time2ID.ToString()).Selected = true;
-        DDLTimeZone3.Items.FindByValue(Time3ID.ToString()).Selected = true;
-        DDLTimeZone4.Items.FindByValue(Time4ID.ToString()).Selected = true;
+        DDLTimeZone1.SelectedValue = Time1ID.ToString();
+        DDLTimeZone2.SelectedValue = Time2ID.ToString();
+        DDLTimeZone3.SelectedValue = Time3ID.ToString();
+        DDLTimeZone4.SelectedValue = Time4ID.ToString();
 
 
         string Time1Text = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();

@@ -19,7 +19,7 @@ public partial class DBAContactDetail : System.Web.UI.Page
         if (!IsPostBack)
         {
             ////Add Delete Javascript Popup
-            btnDelete.Attributes.Add("OnCLick", "return confirm('Are you sure you want to delete this database from the repository?');");
+            btnDelete.Attributes.Add("OnCLick", "return confirm('Are you sure you want to delete this contact from the repository?');");
 
             BindData();
         }
@@ -91,26 +91,6 @@ public partial class DBAContactDetail : System.Web.UI.Page
         myMail.To.Add(txtDBAContactEmail.Text.ToString());
         myMail.Subject = "DBA Alert: TEST MESSAGE";
         myMail.Body = "---------------------------------------------------------  " + "\r\n" +
-                      "DBA Alert      : TEST ALERT MESSAGE " + "\r\n" +
-                      "---------------------------------------------------------  " + "\r\n" +
-                      "TEST MESSAGE " + "\r\n" +
-                      "---------------------------------------------------------  " + "\r\n" +
-                      "END OF ALERT";
-
-        //Send Email
-        SmtpClient emailClient = new SmtpClient();
-        emailClient.Send(myMail);
-        MessageBox.Show("TEST ALERT MESSAGE SENT SUCCESSFULLY");
-    }
-    protected void btnTestAlertEM_Click(object sender, EventArgs e)
-    {
-        // Create mail message
-        MailMessage myMail = new MailMessage();
-
-        // Set email message header Info
-        myMail.To.Add(txtDBAOnCallContactEmail.Text.ToString());
-        myMail.Subject = "DBA Alert: TEST MESSAGE";
-        myMail.Body = "---------------------------------------------------------  " + "\r\n" +
                       "DBA Alert      : TEST NOTIFICATION MESSAGE " + "\r\n" +
                       "---------------------------------------------------------  " + "\r\n" +
                       "TEST MESSAGE " + "\r\n" +
@@ -121,5 +101,25 @@ public partial class DBAContactDetail : System.Web.UI.Page
         SmtpClient emailClient = new SmtpClient();
         emailClient.Send(myMail);
         MessageBox.Show("TEST NOTIFICATION MESSAGE SENT SUCCESSFULLY");
+    }
+    protected void btnTestAlertEM_Click(object sender, EventArgs e)
+    {
+        // Create mail message
+        MailMessage myMail = new MailMessage();
+
+        // Set email message header Info
+        myMail.To.Add(txtDBAOnCallContactEmail.Text.ToString());
+        myMail.Subject = "DBA Alert: TEST MESSAGE";
+        myMail.Body = "---------------------------------------------------------  " + "\r\n" +
+                      "DBA Alert      : TEST ALERT MESSAGE " + "\r\n" +
+                      "---------------------------------------------------------  " + "\r\n" +
+                      "TEST MESSAGE " + "\r\n" +
+                      "---------------------------------------------------------  " + "\r\n" +
+                      "END OF ALERT";
+
+        //Send Email
+        SmtpClient emailClient = new SmtpClient();
+        emailClient.Send(myMail);
+        MessageBox.Show("TEST ALERT MESSAGE SENT SUCCESSFULLY");
     }
 }

@@ -1,0 +1,50 @@
+using System.Net;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: TestCollectionOrderer("SignInFirst", "Portal.Tests")]
+
+/// <summary>Runs SignInTests first, and its tests by name: the first person to register becomes the administrator.</summary>
+public class SignInFirst : ITestCollectionOrderer, ITestCaseOrderer
+{
+    public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
+        collections.OrderBy(c => c.DisplayName.EndsWith(nameof(SignInTests)) ? 0 : 1);
+
+    public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase =>
+        testCases.OrderBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
+}
+
+[TestCaseOrderer("SignInFirst", "Portal.Tests")]
+public class SignInTests
+{
+    [Fact]
+    public async Task First_sign_in_registers_through_TimeZoneSet_with_the_directory_name_and_mail_and_is_administrator()
+    {
+        using var ann = new PortalClient("DBA\\ann");
+        await ann.Get("AddBulletin.aspx");
+        Assert.Equal("/TimeZoneSet.aspx", ann.Url.AbsolutePath);
+        Assert.Contains("Ann Archer", ann.Html);
+        Assert.Contains("ann@dba.local", ann.Html);
+
+        ann.Set("DDLTimeZone", ann.Options("DDLTimeZone").Last().Key);
+        await ann.PostBack("DDLTimeZone");
+        Assert.Equal("/AddBulletin.aspx", ann.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task Second_person_registers_as_non_administrator_and_gets_AccessDenied_on_AddBulletin()
+    {
+        using var bob = await Repo.SignIn("DBA\\bob");
+        await bob.Get("AddBulletin.aspx");
+        Assert.Equal("/AccessDenied.aspx", bob.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task Request_without_credentials_gets_401_with_a_Basic_challenge()
+    {
+        using var nobody = new PortalClient(null);
+        await nobody.Get("Dashboard.aspx");
+        Assert.Equal(HttpStatusCode.Unauthorized, nobody.Status);
+    }
+}
