@@ -264,8 +264,8 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
     }
     protected void btnLoadRepository_Click(object sender, EventArgs e)
     {
-        Utility.LoadInstanceStatus(txtInstanceName.Text.ToString());
         Utility.LoadRepository(txtInstanceName.Text.ToString());
+        Utility.LoadInstanceStatus(txtInstanceName.Text.ToString());
         this.BindData();
 
     }
