@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>The size trends drawn by the chart stand-in follow the repository's history columns.</summary>
 public class ChartTests : IClassFixture<InstancePagesFixture>
 {
-    const string History = "UPDATE [Database] SET TotalSizeMBDay30 = 900, TotalSizeMBDay20 = 700, TotalSizeMBDay10 = 800 " +
+    const string History = "UPDATE [Database] SET TotalSizeMBDay30 = 900, TotalSizeMBDay29 = 700, TotalSizeMBDay28 = 800 " +
                            "WHERE InstanceName = 'LOCALHOST' AND DatabaseName = 'master'";
 
     [Fact]
