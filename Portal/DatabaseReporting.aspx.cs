@@ -81,7 +81,7 @@ public partial class DatabaseReporting : System.Web.UI.Page, System.Web.SessionS
             SelectList.Items.Add(new ListItem("PageVerify", "PageVerify"));
             SelectList.Items.Add(new ListItem("IsSensitive", "IsSensitive"));
             SelectList.Items.Add(new ListItem("IsAudited", "IsAudited"));
-            SelectList.Items.Add(new ListItem("PrimaryContactEmail", "PrimaryContactEmail"));
+            SelectList.Items.Add(new ListItem("PrimaryContactEmail", "d.PrimaryContactEmail"));
 
                 
             ddlInstanceDomainName.DataSource = db.ExecuteDataSet(CommandType.Text, "SELECT DISTINCT(InstanceDomainName) FROM Instance");

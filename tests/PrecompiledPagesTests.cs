@@ -192,6 +192,25 @@ public class PrecompiledPagesTests : IClassFixture<InstancePagesFixture>
     }
 
     [Fact]
+    public async Task AdvancedSearch_database_columns_come_back_and_SQL_the_server_rejects_reaches_the_page_as_SqlException()
+    {
+        using var ann = await Dba.Admin("AdvancedSearch.aspx");
+        ann.Set("optSearchType", "Database");
+        await ann.PostBack("optSearchType$1");
+        var column = Regex.Match(ann.Html, "name=\"([^\"]*\\$SelectList\\$\\d+)\" value=\"([^\"]*PrimaryContactEmail)\"");
+        Assert.True(column.Success);
+        ann.Fields[column.Groups[1].Value] = column.Groups[2].Value;
+        Assert.Matches("Results Found: [1-9]", await Search(ann));
+
+        ann.Set("WhereSizeMB", "on");
+        await ann.PostBack("WhereSizeMB");
+        ann.Set("ddlDatabaseSizeMB", "> 1 GB");
+        string html = await Search(ann);
+        Assert.Equal(System.Net.HttpStatusCode.InternalServerError, ann.Status);
+        Assert.Contains("SqlException", html);
+    }
+
+    [Fact]
     public async Task ServicePackDetailSQL_lists_the_instances_of_a_version()
     {
         using var ann = await Dba.Admin("InstanceDetail.aspx?InstanceName=LOCALHOST");
