@@ -1,4 +1,3 @@
-using System.Data.Common;
 using System.Diagnostics;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -12,21 +11,6 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
 {
     static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    /// <summary>The instance side: opens LOCALHOST as sa (or as login) and runs text; false with the message when refused.</summary>
-    static (bool, string) OnInstance(string text, string login = "sa", string password = "DbaPortal1")
-    {
-        var type = Type.GetType("Microsoft.Data.SqlClient.SqlConnection, Microsoft.Data.SqlClient", true);
-        using var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=127.0.0.1,1433;User ID=" + login + ";Password=" + password + ";Encrypt=False;Pooling=False");
-        try
-        {
-            connection.Open();
-            using DbCommand command = connection.CreateCommand();
-            command.CommandText = text;
-            command.ExecuteNonQuery();
-            return (true, "");
-        }
-        catch (DbException e) { return (false, e.Message); }
-    }
 
     static async Task<PortalClient> CollectDataNow()
     {
@@ -75,12 +59,12 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
     public async Task A_database_created_on_the_instance_appears_and_once_dropped_is_removed_with_a_mail()
     {
         string name = "Collect_" + Tag();
-        Assert.True(OnInstance("CREATE DATABASE [" + name + "]").Item1);
+        Assert.True(Repo.OnInstance("CREATE DATABASE [" + name + "]").Item1);
         using var ann = await CollectDataNow();
         Assert.NotEqual("", Row(await Databases(ann), name));
 
         DateTime since = DateTime.UtcNow.AddSeconds(-1);
-        Assert.True(OnInstance("DROP DATABASE [" + name + "]").Item1);
+        Assert.True(Repo.OnInstance("DROP DATABASE [" + name + "]").Item1);
         await ann.Get("InstanceDetail.aspx?InstanceName=LOCALHOST");
         await ann.PostBack("btnLoadRepository");
         Assert.Equal("", Row(await Databases(ann), name));
@@ -106,24 +90,24 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
     {
         string due = "Due_" + Tag(), early = "Early_" + Tag();
         using var ann = await Dba.Admin("About.aspx");
-        Assert.True(OnInstance("CREATE DATABASE [" + due + "]").Item1);
+        Assert.True(Repo.OnInstance("CREATE DATABASE [" + due + "]").Item1);
         // The last load of LOCALHOST as it stands four hours later.
         Repo.Sql("UPDATE Instance SET LastLoadRepositoryEnd = DATEADD(hour, -4, GETDATE()) WHERE InstanceName = 'LOCALHOST'");
         Scheduler("LoadRepository All");
         Assert.NotEqual("", Row(await Databases(ann), due));
 
-        Assert.True(OnInstance("CREATE DATABASE [" + early + "]").Item1);
+        Assert.True(Repo.OnInstance("CREATE DATABASE [" + early + "]").Item1);
         Scheduler("LoadRepository All");
         Assert.Equal("", Row(await Databases(ann), early));
-        OnInstance("DROP DATABASE [" + due + "] DROP DATABASE [" + early + "]");
+        Repo.OnInstance("DROP DATABASE [" + due + "] DROP DATABASE [" + early + "]");
     }
 
     [Fact]
     public async Task A_login_locked_by_wrong_passwords_shows_after_Collect_Data_Now_and_is_unlocked()
     {
         for (int i = 0; i < 3; i++)
-            OnInstance("SELECT 1", "report_reader", "wrong");
-        Assert.Contains("locked out", OnInstance("SELECT 1", "report_reader", "Reports#Pass2024").Item2);
+            Repo.OnInstance("SELECT 1", "report_reader", "wrong");
+        Assert.Contains("locked out", Repo.OnInstance("SELECT 1", "report_reader", "Reports#Pass2024").Item2);
         using var ann = await CollectDataNow();
         await ann.Get("Dashboard.aspx");
         Assert.Matches("EXPIRED or LOCKED OUT SQL Logins: [1-9]", ann.Html);
@@ -134,6 +118,6 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
         ann.Set("txtEMailAddress", "owner@dba.example");
         await ann.PostBack("btnUnlockLogin");
         Assert.Equal("/Dashboard.aspx", ann.Url.AbsolutePath);
-        Assert.True(OnInstance("SELECT 1", "report_reader", "Reports#Pass2024").Item1);
+        Assert.True(Repo.OnInstance("SELECT 1", "report_reader", "Reports#Pass2024").Item1);
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Concurrent;
-using System.Data.Common;
+using Microsoft.Data.SqlClient;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -31,20 +31,26 @@ public static class Repo
     /// <summary>Runs T-SQL on the repository (values as @p0, @p1 ...) and returns the first column of the first row.</summary>
     public static object Sql(string text, params object[] values)
     {
-        // Microsoft.Data.SqlClient by name: the test project references the package.
-        var type = Type.GetType("Microsoft.Data.SqlClient.SqlConnection, Microsoft.Data.SqlClient", true);
-        using var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=127.0.0.1,1433;Initial Catalog=Application_Data;User ID=sa;Password=DbaPortal1;Encrypt=False");
+        using var connection = new SqlConnection("Data Source=127.0.0.1,1433;Initial Catalog=Application_Data;User ID=sa;Password=DbaPortal1;Encrypt=False");
         connection.Open();
-        using DbCommand command = connection.CreateCommand();
-        command.CommandText = text;
+        using var command = new SqlCommand(text, connection);
         for (int i = 0; i < values.Length; i++)
-        {
-            DbParameter p = command.CreateParameter();
-            p.ParameterName = "@p" + i;
-            p.Value = values[i];
-            command.Parameters.Add(p);
-        }
+            command.Parameters.AddWithValue("@p" + i, values[i]);
         return command.ExecuteScalar();
+    }
+
+    /// <summary>The instance side: opens LOCALHOST as sa (or as login) and runs text; false with the server's message when refused.</summary>
+    public static (bool, string) OnInstance(string text, string login = "sa", string password = "DbaPortal1")
+    {
+        using var connection = new SqlConnection("Data Source=127.0.0.1,1433;User ID=" + login + ";Password=" + password + ";Encrypt=False;Pooling=False");
+        try
+        {
+            connection.Open();
+            using var command = new SqlCommand(text, connection);
+            command.ExecuteNonQuery();
+            return (true, "");
+        }
+        catch (SqlException e) { return (false, e.Message); }
     }
 
     /// <summary>The mails in the pickup folder that hold every one of texts.</summary>

@@ -161,20 +161,12 @@ public class InstancePagesTests : IClassFixture<InstancePagesFixture>
         Assert.Contains("Ann Archer", portal.Html);
     }
 
-    /// <summary>Signs in to LOCALHOST as a SQL login; false with the server's message when refused.</summary>
-    static (bool, string) LogIn(string login, string password)
-    {
-        var type = Type.GetType("Microsoft.Data.SqlClient.SqlConnection, Microsoft.Data.SqlClient", true);
-        using var connection = (System.Data.Common.DbConnection)Activator.CreateInstance(type, "Data Source=127.0.0.1,1433;User ID=" + login + ";Password=" + password + ";Encrypt=False;Pooling=False");
-        try { connection.Open(); return (true, ""); }
-        catch (System.Data.Common.DbException e) { return (false, e.Message); }
-    }
 
     /// <summary>Locks the login by bad passwords and writes its LOGIN_SQL row as the status load does, then opens SQLAccountDetail.</summary>
     static async Task<PortalClient> OpenLocked(string login, bool expired = false)
     {
         for (int i = 0; i < 3 && !expired; i++)
-            LogIn(login, "wrong");
+            Repo.OnInstance("SELECT 1", login, "wrong");
         Repo.Sql("DELETE FROM LOGIN_SQL WHERE InstanceName = 'LOCALHOST' AND LoginName = @p0 " +
             "INSERT INTO LOGIN_SQL (InstanceName, LoginName, isExpired, IsLocked, LockoutTime, is_policy_checked, is_expiration_checked, default_database_name) VALUES ('LOCALHOST', @p0, @p1, @p2, GETDATE(), 1, 1, 'master')",
             login, expired, !expired);
@@ -188,23 +180,23 @@ public class InstancePagesTests : IClassFixture<InstancePagesFixture>
     {
         DateTime since = DateTime.UtcNow.AddSeconds(-1);
         using var keep = await OpenLocked("app_sales");
-        Assert.Contains("account is currently locked out", LogIn("app_sales", "Sales#Pass2024").Item2);
+        Assert.Contains("account is currently locked out", Repo.OnInstance("SELECT 1", "app_sales", "Sales#Pass2024").Item2);
         await keep.PostBack("btnUnlockLogin");
         Assert.Equal("/Dashboard.aspx", keep.Url.AbsolutePath);
-        Assert.True(LogIn("app_sales", "Sales#Pass2024").Item1);
+        Assert.True(Repo.OnInstance("SELECT 1", "app_sales", "Sales#Pass2024").Item1);
 
         using var change = await OpenLocked("app_sales");
         change.Set("rdoUnlockType", "1");
         await change.PostBack("rdoUnlockType$1");
         change.Set("txtNewPassword", "Sales#New2025");
         await change.PostBack("btnUnlockLogin");
-        Assert.True(LogIn("app_sales", "Sales#New2025").Item1);
+        Assert.True(Repo.OnInstance("SELECT 1", "app_sales", "Sales#New2025").Item1);
 
         using var generic = await OpenLocked("app_sales");
         generic.Set("rdoUnlockType", "2");
         await generic.PostBack("rdoUnlockType$2");
         await generic.PostBack("btnUnlockLogin");
-        Assert.Contains("must be changed", LogIn("app_sales", "P@ssw0rd").Item2);
+        Assert.Contains("must be changed", Repo.OnInstance("SELECT 1", "app_sales", "P@ssw0rd").Item2);
 
         Assert.Equal(0, Convert.ToInt32(Repo.Sql("SELECT COUNT(*) FROM LOGIN_SQL WHERE InstanceName = 'LOCALHOST' AND LoginName = 'app_sales'")));
         string[] mails = Dba.MailsSince(since).Where(m => m.Contains("SQL Account Unlocked") && m.Contains("app_sales")).ToArray();
