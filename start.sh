@@ -13,25 +13,22 @@ halt() {
 }
 if [ "${1:-}" = stop ]; then
   halt nginx; halt fastcgi; halt mail; halt sql_14331; halt sql
-  [ -f stubs/directory/stop.sh ] && sh stubs/directory/stop.sh
-  [ -f stubs/kerberos/stop.sh ] && sh stubs/kerberos/stop.sh
+  sh stubs/directory/stop.sh
+  sh stubs/kerberos/stop.sh
   echo "stopped"; exit 0
 fi
 
-# Build: the solution, and the stand-ins it does not list.
+# Build: the solution holds the site, the console and every stand-in.
 dotnet build DBAPortal.sln -nologo -v q
-for p in stubs/WindowsAuthentication/WindowsAuthentication.csproj stubs/SqlServer/SqlServer.csproj stubs/Mail/Mail.csproj; do
-  grep -q "$(basename "$p")" DBAPortal.sln || dotnet build "$p" -nologo -v q
-done
 
-if [ -f stubs/kerberos/setup.sh ]; then eval "$(sh stubs/kerberos/setup.sh)"; else echo "no stubs/kerberos/setup.sh: Kerberos skipped"; fi
-if [ -f stubs/directory/start.sh ]; then sh stubs/directory/start.sh; else echo "no stubs/directory/start.sh: directory skipped"; fi
+eval "$(sh stubs/kerberos/setup.sh)"
+sh stubs/directory/start.sh
 
 # SQL Server stand-ins: LOCALHOST (holds Application_Data) and LOCALHOST,14331.
 sql() { # pid-name port instance-name data-dir scripts...
   local name=$1 port=$2 inst=$3 data=$4; shift 4
   alive "$name" && return 0
-  local args=() s; for s in "$@"; do [ -f "$s" ] && args+=(--script "$s"); done
+  local args=() s; for s in "$@"; do args+=(--script "$s"); done
   mkdir -p "$data"
   nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --address 127.0.0.1 --port "$port" --name "$inst" --data "$data" "${args[@]}" > "$RUN/$name.log" 2>&1 &
   echo $! > "$RUN/$name.pid"
