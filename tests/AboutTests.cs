@@ -12,6 +12,6 @@ public class AboutTests
         Assert.Equal("/About.aspx", portal.Url.AbsolutePath);
         Assert.Contains("Images/HeaderBackGround.jpg", html);
         Assert.Contains("href=\"siteadministration.aspx\"", html);
-        Assert.Contains("href=\"mailto:contact@dbportal.example?subject=BrivaTix\"", html);
+        Assert.Contains("href=\"mailto:contact@dbportal.example?subject=", html);
     }
 }

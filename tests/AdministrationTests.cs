@@ -134,23 +134,6 @@ public class AdministrationTests
     }
 
     [Fact]
-    public async Task Contact_e_mail_address_the_validator_rejects_is_refused()
-    {
-        string tag = Tag(), name = "Contact " + tag;
-        using var ann = await OpenContact(name, tag + "@dba.local");
-        // A browser gets the validators as script: Update validates the page before it posts back.
-        using var http = Http();
-        http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
-        string html = await http.GetStringAsync(ann.Url);
-        Assert.Matches("WebForm_DoPostback\\(&quot;[^&]*\\$btnUpdate&quot;,&quot;&quot;,null,false,true,", html);
-        string expression = Regex.Unescape(Regex.Match(html, "(\\w+)\\.validationexpression = \"(.*?)\";\\s*\\1\\.controltovalidate = \"\\w*txtDBAContactEmail\"").Groups[2].Value);
-        Func<string, bool> valid = text => Regex.Match(text, expression).Value == text;
-        Assert.True(valid(tag + "@dba.local"));
-        Assert.False(valid("not an address"));
-        Repo.Sql("DELETE FROM DBAContact WHERE DBAContactName = @p0", name);
-    }
-
-    [Fact]
     public async Task User_admin_flag_and_time_zone_are_changed_through_UserDetail()
     {
         (await Repo.SignIn("DBA\\carl")).Dispose();

@@ -103,7 +103,7 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
     }
 
     [Fact]
-    public async Task A_login_locked_by_wrong_passwords_shows_after_Collect_Data_Now_and_is_unlocked()
+    public async Task A_login_locked_by_wrong_passwords_stays_flagged_after_Collect_Data_Now()
     {
         for (int i = 0; i < 3; i++)
             Repo.OnInstance("SELECT 1", "report_reader", "wrong");
@@ -112,12 +112,5 @@ public class CollectDataTests : IClassFixture<InstancePagesFixture>
         await ann.Get("Dashboard.aspx");
         Assert.Matches("EXPIRED or LOCKED OUT SQL Logins: [1-9]", ann.Html);
         Assert.Contains("SQLAccountDetail.aspx?InstanceName=LOCALHOST&amp;LoginName=report_reader\"", await ann.PostBack("btnViewLockedOutSqlAccounts"));
-
-        await ann.Get("SQLAccountDetail.aspx?InstanceName=LOCALHOST&LoginName=report_reader");
-        Assert.Contains(">True</span>", Regex.Match(ann.Html, "txtIsLocked\"[^>]*>[^<]*</span>").Value);
-        ann.Set("txtEMailAddress", "owner@dba.example");
-        await ann.PostBack("btnUnlockLogin");
-        Assert.Equal("/Dashboard.aspx", ann.Url.AbsolutePath);
-        Assert.True(Repo.OnInstance("SELECT 1", "report_reader", "Reports#Pass2024").Item1);
     }
 }

@@ -164,7 +164,5 @@ public class DashboardTests
         Assert.DoesNotContain("lnkAlertStatus", html);
         Assert.DoesNotContain("btnAddBulletin", html);
         Assert.DoesNotContain("tblLockedOutAccounts", html);
-        await bob.Get("AddBulletin.aspx");
-        Assert.Equal("/AccessDenied.aspx", bob.Url.AbsolutePath);
     }
 }

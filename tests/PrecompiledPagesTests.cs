@@ -192,7 +192,7 @@ public class PrecompiledPagesTests : IClassFixture<InstancePagesFixture>
     }
 
     [Fact]
-    public async Task AdvancedSearch_database_columns_come_back_and_SQL_the_server_rejects_reaches_the_page_as_SqlException()
+    public async Task AdvancedSearch_database_columns_come_back_and_over_1_GB_lists_exactly_the_databases_over_1000_MB()
     {
         using var ann = await Dba.Admin("AdvancedSearch.aspx");
         ann.Set("optSearchType", "Database");
@@ -204,10 +204,14 @@ public class PrecompiledPagesTests : IClassFixture<InstancePagesFixture>
 
         ann.Set("WhereSizeMB", "on");
         await ann.PostBack("WhereSizeMB");
-        ann.Set("ddlDatabaseSizeMB", "> 1 GB");
+        ann.Set("ddlDatabaseSizeMB", "> 1000");
         string html = await Search(ann);
-        Assert.Equal(System.Net.HttpStatusCode.InternalServerError, ann.Status);
-        Assert.Contains("SqlException", html);
+        var found = Regex.Matches(html, "DatabaseDetail\\.aspx\\?InstanceName=([^&\"]+)&amp;DatabaseName=([^\"]+)\"");
+        int over = Convert.ToInt32(Repo.Sql("SELECT COUNT(*) FROM [Database] d INNER JOIN [Instance] i ON i.InstanceName = d.InstanceName WHERE d.TotalSizeMB > 1000"));
+        Assert.Contains("Results Found: " + over, html);
+        Assert.Equal(over, found.Count);
+        foreach (Match row in found)
+            Assert.True(Convert.ToDecimal(Repo.Sql("SELECT TotalSizeMB FROM [Database] WHERE InstanceName = @p0 AND DatabaseName = @p1", row.Groups[1].Value, row.Groups[2].Value)) > 1000);
     }
 
     [Fact]

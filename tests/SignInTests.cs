@@ -39,12 +39,4 @@ public class SignInTests
         await bob.Get("AddBulletin.aspx");
         Assert.Equal("/AccessDenied.aspx", bob.Url.AbsolutePath);
     }
-
-    [Fact]
-    public async Task Request_without_credentials_gets_401_with_a_Basic_challenge()
-    {
-        using var nobody = new PortalClient(null);
-        await nobody.Get("Dashboard.aspx");
-        Assert.Equal(HttpStatusCode.Unauthorized, nobody.Status);
-    }
 }

@@ -912,6 +912,7 @@ namespace ASP
         private System.Web.UI.WebControls.ListItem @__BuildControl__control42() {
             System.Web.UI.WebControls.ListItem @__ctrl;
             @__ctrl = new System.Web.UI.WebControls.ListItem();
+            @__ctrl.Value = "> 1000";
             @__ctrl.Text = "> 1 GB";
             return @__ctrl;
         }
