@@ -19,8 +19,7 @@ public sealed class PortalClient : IDisposable
     {
         http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() })
         { Timeout = TimeSpan.FromMinutes(3) };
-        if (user != null)
-            auth = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":x")));
+        auth = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":x")));
     }
 
     public Task<string> Get(string page) => Send(HttpMethod.Get, new Uri(Base, page), null);

@@ -1,4 +1,3 @@
-using System.Net;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
