@@ -19,13 +19,12 @@ public class AddBulletin : System.Web.UI.Page
     Database db = DatabaseFactory.CreateDatabase("Application_Data");
 	protected void Page_Load(object sender, EventArgs e)
 	{
+        if(Convert.ToBoolean(Session["sAdministrator"]) == false)
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
         if(!IsPostBack)
         {
-            if(Convert.ToBoolean(Session["sAdministrator"].ToString()) == false)
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
-            
             lblCreatedBy.Text = lblCreatedBy.Text = Session["sFullUserName"].ToString();
         }
 	}

@@ -13,14 +13,14 @@ public partial class AddDatabaseNote : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!Convert.ToBoolean(Session["sAdministrator"]))
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
         if (!IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
-            lblInstanceName.Text = Request.QueryString["InstanceName"].ToString();
-            lblDatabaseName.Text = Request.QueryString["DatabaseName"].ToString();
+            lblInstanceName.Text = HttpUtility.HtmlEncode(Request.QueryString["InstanceName"].ToString());
+            lblDatabaseName.Text = HttpUtility.HtmlEncode(Request.QueryString["DatabaseName"].ToString());
             lblCreateDate.Text = DateTime.Now.ToShortDateString();
             lblCreatedBy.Text = User.Identity.Name.ToString();
         }
@@ -28,18 +28,18 @@ public partial class AddDatabaseNote : System.Web.UI.Page
 
     protected void btnCancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("~/DatabaseDetail.aspx?InstanceName=" + lblInstanceName.Text.ToString() + "&DatabaseName=" + lblDatabaseName.Text.ToString());
+        Response.Redirect("~/DatabaseDetail.aspx?InstanceName=" + HttpUtility.HtmlDecode(lblInstanceName.Text) + "&DatabaseName=" + HttpUtility.HtmlDecode(lblDatabaseName.Text));
     }
 
     protected void btnAddNote_Click(object sender, EventArgs e)
     {
         DbCommand dbCommand = db.GetSqlStringCommand("INSERT INTO DatabaseNote (InstanceName,DatabaseName,CreatedBy,Note) VALUES(@InstanceName,@DatabaseName,@CreatedBy,@Note)");
-        db.AddInParameter(dbCommand, "@InstanceName", DbType.String, lblInstanceName.Text.ToString());
-        db.AddInParameter(dbCommand, "@DatabaseName", DbType.String, lblDatabaseName.Text.ToString());
+        db.AddInParameter(dbCommand, "@InstanceName", DbType.String, HttpUtility.HtmlDecode(lblInstanceName.Text));
+        db.AddInParameter(dbCommand, "@DatabaseName", DbType.String, HttpUtility.HtmlDecode(lblDatabaseName.Text));
         db.AddInParameter(dbCommand, "@CreatedBy", DbType.String, User.Identity.Name.ToString());
         db.AddInParameter(dbCommand, "@Note", DbType.String, txtNote.Text.ToString());
         db.ExecuteNonQuery(dbCommand);
 
-        Response.Redirect("~/DatabaseDetail.aspx?InstanceName=" + lblInstanceName.Text.ToString() + "&DatabaseName=" + lblDatabaseName.Text.ToString());
+        Response.Redirect("~/DatabaseDetail.aspx?InstanceName=" + HttpUtility.HtmlDecode(lblInstanceName.Text) + "&DatabaseName=" + HttpUtility.HtmlDecode(lblDatabaseName.Text));
     }
 }

@@ -15,13 +15,13 @@ public partial class AddInstanceNote : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!Convert.ToBoolean(Session["sAdministrator"]))
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
         if (!IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
-            lblInstanceName.Text = Request.QueryString["InstanceName"].ToString();
+            lblInstanceName.Text = HttpUtility.HtmlEncode(Request.QueryString["InstanceName"].ToString());
             lblCreateDate.Text = DateTime.Now.ToShortDateString();
             lblCreatedBy.Text = User.Identity.Name.ToString();
         }
@@ -29,17 +29,17 @@ public partial class AddInstanceNote : System.Web.UI.Page
 
     protected void btnCancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("~/InstanceDetail.aspx?InstanceName=" + lblInstanceName.Text.ToString());
+        Response.Redirect("~/InstanceDetail.aspx?InstanceName=" + HttpUtility.HtmlDecode(lblInstanceName.Text));
     }
 
     protected void btnAddNote_Click(object sender, EventArgs e)
     {
         DbCommand dbCommand = db.GetSqlStringCommand("INSERT INTO InstanceNote (InstanceName,CreatedBy,Note) VALUES(@InstanceName,@CreatedBy,@Note)");
-        db.AddInParameter(dbCommand, "@InstanceName", DbType.String, lblInstanceName.Text.ToUpper());
+        db.AddInParameter(dbCommand, "@InstanceName", DbType.String, HttpUtility.HtmlDecode(lblInstanceName.Text).ToUpper());
         db.AddInParameter(dbCommand, "@CreatedBy", DbType.String, User.Identity.Name.ToString());
         db.AddInParameter(dbCommand, "@Note", DbType.String, txtNote.Text.ToString());
         db.ExecuteNonQuery(dbCommand);
 
-        Response.Redirect("~/InstanceDetail.aspx?InstanceName=" + lblInstanceName.Text.ToString());
+        Response.Redirect("~/InstanceDetail.aspx?InstanceName=" + HttpUtility.HtmlDecode(lblInstanceName.Text));
     }
 }

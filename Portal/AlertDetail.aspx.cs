@@ -17,13 +17,12 @@ public partial class AlertDetail : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Convert.ToBoolean(Session["sAdministrator"]) == false)
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Convert.ToBoolean(Session["sAdministrator"].ToString()) == false)
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
-          
                 BindData();
           
 

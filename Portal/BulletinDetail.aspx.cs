@@ -13,12 +13,12 @@ public partial class BulletinDetail : System.Web.UI.Page
     Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("Application_Data");
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Convert.ToBoolean(Session["sAdministrator"]) == false)
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
         if (!IsPostBack)
         {
-            if (Convert.ToBoolean(Session["sAdministrator"].ToString()) == false)
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
             BindData();
         }
     }

@@ -24,7 +24,7 @@ public partial class Dashboard : System.Web.UI.Page
 
             //If user is not an administrator, then hide all the Administrator level stuff from the web page.
 
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+            if (!Convert.ToBoolean(Session["sAdministrator"]))
             {
 
                 lnkAlertStatus.Visible = false;
@@ -163,7 +163,7 @@ public partial class Dashboard : System.Web.UI.Page
         string SQLStringAlerts = "SELECT AlertID,AlertPriority,AlertInstanceName,AlertName,AlertLastOccurance,AlertCount,AlertStatus FROM Alert WHERE AlertStatus <> 'RESOLVED' ORDER BY AlertLastOccurance DESC ";
         DataSet dsAlerts = db.ExecuteDataSet(CommandType.Text, SQLStringAlerts);
 
-        string SQLStringBackUpReport5 = @"SELECT InstanceName,DatabaseName,CASE BackupFrequencyFULL WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupFULL,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyFULL)+')' END AS 'HrsSinceLastFULL',CASE BackupFrequencyDIFF WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupDIFF,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyDIFF)+')' END AS 'HrsSinceLastDIFF',CASE BackupFrequencyLOG	WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupLOG,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyLOG)+')' END AS 'HrsSinceLastLOG' FROM [DATABASE] d with (nolock) WHERE (BackupFrequencyFULL >=1 AND (BackupFrequencyFULL<DATEDIFF(HOUR,LastBackupFULL,getdate()))) OR (BackupFrequencyDIFF >=1 AND (BackupFrequencyDIFF<DATEDIFF(HOUR,LastBackupDIFF,getdate()))) OR (BackupFrequencyLOG >=1 AND (BackupFrequencyLOG<DATEDIFF(HOUR,LastBackupLOG,getdate())))";
+        string SQLStringBackUpReport5 = @"SELECT InstanceName,DatabaseName,CASE BackupFrequencyFULL WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupFULL,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyFULL)+')' END AS 'HrsSinceLastFULL',CASE BackupFrequencyDIFF WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupDIFF,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyDIFF)+')' END AS 'HrsSinceLastDIFF',CASE BackupFrequencyLOG	WHEN 0 THEN 'N/A' WHEN NULL THEN 'N/A' ELSE CONVERT(VARCHAR(100),(DATEDIFF(HOUR,LastBackupLOG,getdate())))+' ('+CONVERT(VARCHAR(50),BackupFrequencyLOG)+')' END AS 'HrsSinceLastLOG' FROM [DATABASE] d with (nolock) WHERE (BackupFrequencyFULL >=1 AND (LastBackupFULL IS NULL OR BackupFrequencyFULL<DATEDIFF(HOUR,LastBackupFULL,getdate()))) OR (BackupFrequencyDIFF >=1 AND (LastBackupDIFF IS NULL OR BackupFrequencyDIFF<DATEDIFF(HOUR,LastBackupDIFF,getdate()))) OR (BackupFrequencyLOG >=1 AND (LastBackupLOG IS NULL OR BackupFrequencyLOG<DATEDIFF(HOUR,LastBackupLOG,getdate())))";
         DataSet dsBackupReport = db.ExecuteDataSet(CommandType.Text, SQLStringBackUpReport5);
 
         string SQLStringBulletin = @"SELECT * FROM Bulletin";
@@ -414,7 +414,7 @@ public partial class Dashboard : System.Web.UI.Page
             divFailedJobs.Visible = true;
 
             gvFailedJobs.Visible = true;
-            btnClearFailedScheduledTasks.Visible = true;
+            btnClearFailedScheduledTasks.Visible = Convert.ToBoolean(Session["sAdministrator"]);
             btnViewFailedScheduledTAsks.Text = "Hide";
         }
     }

@@ -25,7 +25,7 @@ public partial class DatabaseDetail : System.Web.UI.Page
 
 
             // CHECK APPLICATION ROLE
-            bool _sAdministrator = System.Convert.ToBoolean(Session["sAdministrator"].ToString());
+            bool _sAdministrator = System.Convert.ToBoolean(Session["sAdministrator"]);
             if (_sAdministrator == false)
             {
                 btnDelete.Visible = false;
@@ -54,7 +54,7 @@ public partial class DatabaseDetail : System.Web.UI.Page
 
 
             //Build EMail Link
-            lnkSendEMail.NavigateUrl = "~/SendEMail.aspx?TO=" + txtPrimaryContactEMail.Text.ToString() + "&TYPE=DATABASE&Instance=" + lblInstanceName.Text.ToString() + "&Database=" + lblDatabaseName.Text.ToString();
+            lnkSendEMail.NavigateUrl = "~/SendEMail.aspx?TO=" + HttpUtility.UrlEncode(txtPrimaryContactEMail.Text) + "&TYPE=DATABASE&Instance=" + HttpUtility.UrlEncode(lblInstanceName.Text) + "&Database=" + HttpUtility.UrlEncode(lblDatabaseName.Text);
 
 
         }

@@ -28,7 +28,7 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
             lnkViewSystemProcesses.NavigateUrl = "~/InstanceSysProcesses.aspx?InstanceName=" + Request.QueryString["InstanceName"].ToString();
             lnkAddNote.NavigateUrl = "~/AddInstanceNote.aspx?InstanceName=" + Request.QueryString["InstanceName"].ToString();
             
-            if(!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+            if(!Convert.ToBoolean(Session["sAdministrator"]))
             {
                 btnDelete.Visible = false;
                 btnLoadRepository.Visible = false;

@@ -20,7 +20,7 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
     {
         if (!IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+            if (!Convert.ToBoolean(Session["sAdministrator"]))
             {
                 btnStartJob.Enabled = false;
                 btnClearHistory.Visible = false;
@@ -76,7 +76,7 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
 
 
         SqlDataAdapter da3;
-        da3 = new SqlDataAdapter("SELECT step_name,CASE run_status When 0 THEN 'Failed' WHEN 1 THEN 'Succeeded' When 2 THEN 'Retry' WHEN 3 THEN 'Canceled' WHEN 4 THEN 'In-Progress' WHEN 5 THEN 'Unknown' END AS 'run_status',SUBSTRING(CAST(run_date AS CHAR(8)),5,2) + '/' + RIGHT(CAST(run_date AS CHAR(8)),2) + '/' + LEFT(CAST(run_date AS CHAR(8)),4)+' '+LEFT(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),2) + ':' + SUBSTRING(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),3,2) + ':' + RIGHT(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),2) AS 'LastRunDate', LEFT(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),2) + ':' + SUBSTRING(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),3,2) + ':' + RIGHT(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),2) AS 'duration' FROM sysjobhistory sjh WHERE job_id = @JobID and step_id = 0 ORDER BY LastRunDate DESC", conn);
+        da3 = new SqlDataAdapter("SELECT step_name,CASE run_status When 0 THEN 'Failed' WHEN 1 THEN 'Succeeded' When 2 THEN 'Retry' WHEN 3 THEN 'Canceled' WHEN 4 THEN 'In-Progress' WHEN 5 THEN 'Unknown' END AS 'run_status',SUBSTRING(CAST(run_date AS CHAR(8)),5,2) + '/' + RIGHT(CAST(run_date AS CHAR(8)),2) + '/' + LEFT(CAST(run_date AS CHAR(8)),4)+' '+LEFT(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),2) + ':' + SUBSTRING(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),3,2) + ':' + RIGHT(RIGHT('000000' + CAST(run_time AS VARCHAR(10)),6),2) AS 'LastRunDate', LEFT(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),2) + ':' + SUBSTRING(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),3,2) + ':' + RIGHT(RIGHT('000000' + CAST(run_duration AS VARCHAR(10)),6),2) AS 'duration' FROM sysjobhistory sjh WHERE job_id = @JobID and step_id = 0 ORDER BY run_date DESC, run_time DESC", conn);
         da3.SelectCommand.Parameters.AddWithValue("@JobID", theRow["job_id"].ToString());
         DataSet ds3 = new DataSet();
         da3.Fill(ds3, "data");

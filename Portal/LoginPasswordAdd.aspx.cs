@@ -23,7 +23,7 @@ public class LoginPasswordAdd : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!(Convert.ToBoolean(Session["sAdministrator"].ToString())))
+        if (!(Convert.ToBoolean(Session["sAdministrator"])))
         {
             Response.Redirect("~/AccessDenied.aspx");
         }

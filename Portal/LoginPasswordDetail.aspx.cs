@@ -15,13 +15,13 @@ public partial class LoginPasswordDetail : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!Convert.ToBoolean(Session["sAdministrator"]))
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
+
         if (!Page.IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
-            {
-                Response.Redirect("~/AccessDenied.aspx");
-            }
-
             btnDelete.Attributes.Add("OnCLick", "return confirm('Are you sure you want to delete this Login/Password?');");
 
             BindData();

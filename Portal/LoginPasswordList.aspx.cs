@@ -14,7 +14,7 @@ public partial class LoginPasswordList : System.Web.UI.Page, System.Web.SessionS
     {
         if (!IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+            if (!Convert.ToBoolean(Session["sAdministrator"]))
             {
                 Response.Redirect("~/AccessDenied.aspx");
             }

@@ -17,7 +17,7 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+        if (!Convert.ToBoolean(Session["sAdministrator"]))
         {
             Response.Redirect("~/AccessDenied.aspx");
         }
@@ -233,6 +233,7 @@ public partial class SQLAccountDetail : System.Web.UI.Page
             // if the User Chose to Unlock with a Generically Assigned Password
             if (rdoUnlockType.SelectedItem.Value.ToString() == "2")
             {
+                string GenericPassword = Membership.GeneratePassword(12, 2);
 
                 //Unlock the Login
                 SqlCmd.CommandText = "ALTER LOGIN [" +
@@ -262,7 +263,9 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
                 SqlCmd.CommandText = "ALTER LOGIN [" +
                     txtLoginName.Text.ToString().Replace("]", "]]") +
-                    "] WITH PASSWORD = 'P@ssw0rd' MUST_CHANGE";
+                    "] WITH PASSWORD = '" +
+                    GenericPassword.Replace("'", "''") +
+                    "' MUST_CHANGE";
                 SqlCmd.ExecuteNonQuery();
 
                 //Setup Notification
@@ -275,7 +278,7 @@ public partial class SQLAccountDetail : System.Web.UI.Page
                     "\r\n----------------------------------------------------- " +
                     "\r\n SQL Instance  : " + txtInstanceName.Text.ToString() +
                     " \r\n  SQL Account  : " + txtLoginName.Text.ToString() +
-                    " \r\n SQL Password  : P@ssw0rd" +
+                    " \r\n SQL Password  : " + GenericPassword +
                     " \r\n     Comments  : " + txtComments.Text.ToString() +
                     " \r\n  \r\n----------------------------------------------------- " +
                     "\r\n Actioned By   : " + Session["sFullUserName"].ToString() +
@@ -301,7 +304,7 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
             MessageBox.Show("SQLAccount Unlock: SUCCESSFUL");
 
-            Response.Redirect("~/Dashboard.aspx");
+            Response.Redirect("~/Dashboard.aspx", false);
         }
 
         catch (Exception ex)
@@ -316,12 +319,14 @@ public partial class SQLAccountDetail : System.Web.UI.Page
         {
             txtNewPassword.Visible = false;
             lblNewPassword.Visible = false;
+            chkEnforcePasswordPolicy.Visible = true;
         }
 
         if (rdoUnlockType.SelectedItem.Value.ToString() == "1")
         {
             txtNewPassword.Visible = true;
             lblNewPassword.Visible = true;
+            chkEnforcePasswordPolicy.Visible = true;
         }
 
         if (rdoUnlockType.SelectedItem.Value.ToString() == "2")
@@ -448,7 +453,7 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
             MessageBox.Show("SQLAccount UnExpire: SUCCESSFUL");
 
-            Response.Redirect("~/Dashboard.aspx");
+            Response.Redirect("~/Dashboard.aspx", false);
         }
 
         catch (Exception ex)

@@ -16,14 +16,14 @@ public partial class SiteAdmin : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack)
+        if (Convert.ToBoolean(Session["sAdministrator"]) == false)
         {
 
-            if (Convert.ToBoolean(Session["sAdministrator"].ToString()) == false)
-            {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
 
-                Response.Redirect("~/AccessDenied.aspx");
-            }
+        if (!IsPostBack)
+        {
             DDLTimeZone1.DataSource = TimeZoneInfo.GetSystemTimeZones();
             DDLTimeZone1.DataValueField = "Id";
             DDLTimeZone1.DataTextField = "DisplayName";

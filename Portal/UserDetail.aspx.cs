@@ -20,9 +20,17 @@ public partial class UserDetail : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        // Only an administrator may open another user's details.
+        if (!Convert.ToBoolean(Session["sAdministrator"]) &&
+            !(String.Equals(Request.QueryString["UserDomain"], Session["sLoginDomain"].ToString(), StringComparison.OrdinalIgnoreCase) &&
+              String.Equals(Request.QueryString["UserNetworkLogin"], Session["sLogin"].ToString(), StringComparison.OrdinalIgnoreCase)))
+        {
+            Response.Redirect("~/AccessDenied.aspx");
+        }
+
         if (!this.IsPostBack)
         {
-            if (!Convert.ToBoolean(Session["sAdministrator"].ToString()))
+            if (!Convert.ToBoolean(Session["sAdministrator"]))
             {
                 isAdministrator.Visible = false;
                 btnDelete.Visible = false;

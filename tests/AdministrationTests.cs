@@ -154,6 +154,12 @@ public class AdministrationTests
         await ann.PostBack("isAdministrator");
         await ann.Get(page);
         Assert.DoesNotContain(ann.Fields.Keys, k => k.EndsWith("$isAdministrator"));
+
+        using var bob = await Repo.SignIn("DBA\\bob");
+        await bob.Get("UserDetail.aspx?UserDomain=DBA&UserNetworkLogin=bob");
+        Assert.Equal("/UserDetail.aspx", bob.Url.AbsolutePath);
+        await bob.Get(page);
+        Assert.Equal("/AccessDenied.aspx", bob.Url.AbsolutePath);
     }
 
     [Fact]

@@ -157,6 +157,7 @@ public class DashboardTests
         Assert.Contains("lnkAlertStatus", html);
         Assert.Contains("btnAddBulletin", html);
 
+        Repo.Sql("INSERT INTO FailedScheduledTasks (InstanceName, JobID, JobName, LastRunOutcome, LastRunDate) VALUES ('LOCALHOST', NEWID(), 'Weekly index rebuild', 'Failed', '20260102')");
         using var bob = await Repo.SignIn("DBA\\bob");
         html = await bob.Get("Dashboard.aspx");
         Assert.Equal(HttpStatusCode.OK, bob.Status);
@@ -164,5 +165,22 @@ public class DashboardTests
         Assert.DoesNotContain("lnkAlertStatus", html);
         Assert.DoesNotContain("btnAddBulletin", html);
         Assert.DoesNotContain("tblLockedOutAccounts", html);
+
+        html = await bob.PostBack("btnViewFailedScheduledTAsks");
+        Repo.Sql("DELETE FROM FailedScheduledTasks WHERE JobName = 'Weekly index rebuild'");
+        Assert.Contains("Weekly index rebuild", html);
+        Assert.DoesNotContain("btnClearFailedScheduledTasks", html);
+    }
+
+    [Fact]
+    public async Task Backup_report_lists_a_database_with_a_backup_frequency_and_no_backup_yet()
+    {
+        string database = "never_backed_up_" + Tag();
+        Repo.Sql("INSERT INTO [Database] (InstanceName, DatabaseName, BackupFrequencyFULL) VALUES ('LOCALHOST', @p0, 24)", database);
+        using var ann = await Repo.SignIn();
+        await ann.Get("Dashboard.aspx");
+        string html = await ann.PostBack("btnBackupReport");
+        Repo.Sql("DELETE FROM [Database] WHERE DatabaseName = @p0", database);
+        Assert.Contains(database, html);
     }
 }

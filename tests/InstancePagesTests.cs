@@ -88,6 +88,8 @@ public class InstancePagesTests : IClassFixture<InstancePagesFixture>
         await portal.PostBack("btnAddNote");
         Assert.Equal("/InstanceDetail.aspx", portal.Url.AbsolutePath);
         Assert.Contains(note, portal.Html);
+
+        Assert.Contains(">R&amp;D<", await portal.Get("AddInstanceNote.aspx?InstanceName=R%26D"));
     }
 
     [Fact]
@@ -196,13 +198,16 @@ public class InstancePagesTests : IClassFixture<InstancePagesFixture>
         generic.Set("rdoUnlockType", "2");
         await generic.PostBack("rdoUnlockType$2");
         await generic.PostBack("btnUnlockLogin");
-        Assert.Contains("must be changed", Repo.OnInstance("SELECT 1", "app_sales", "P@ssw0rd").Item2);
+        string assigned = Dba.MailsSince(since).Where(m => m.Contains("app_sales")).Select(m => Regex.Match(m, "SQL Password  : (\\S+)").Groups[1].Value)
+            .Single(p => p is not ("" or "Not" or "Sales#New2025"));
+        Assert.NotEqual("P@ssw0rd", assigned);
+        Assert.Contains("must be changed", Repo.OnInstance("SELECT 1", "app_sales", assigned).Item2);
 
         Assert.Equal(0, Convert.ToInt32(Repo.Sql("SELECT COUNT(*) FROM LOGIN_SQL WHERE InstanceName = 'LOCALHOST' AND LoginName = 'app_sales'")));
         string[] mails = Dba.MailsSince(since).Where(m => m.Contains("SQL Account Unlocked") && m.Contains("app_sales")).ToArray();
         Assert.Equal(3, mails.Length);
         Assert.Contains(mails, m => m.Contains("Sales#New2025"));
-        Assert.Contains(mails, m => m.Contains("P@ssw0rd"));
+        Assert.Contains(mails, m => m.Contains(assigned));
     }
 
     [Fact]
