@@ -26,6 +26,12 @@ public class ADHelper
         deSearch.Filter = "(&(objectClass=person)(samaccountname=" + EscapeLdapFilterValue(username) + "))";
         SearchResult results = deSearch.FindOne();
 
+        // A login with no account in the directory has no name to give.
+        if (results == null)
+        {
+            return "";
+        }
+
         DirectoryEntry _objDirectory = new DirectoryEntry();
         _objDirectory = results.GetDirectoryEntry();
 
@@ -66,6 +72,12 @@ public class ADHelper
         deSearch.Filter = "(&(objectClass=person)(samaccountname=" + EscapeLdapFilterValue(username) + "))";
         SearchResult results = deSearch.FindOne();
 
+        // A login with no account in the directory has no address to give.
+        if (results == null)
+        {
+            return "";
+        }
+
         DirectoryEntry _objDirectory = new DirectoryEntry();
         _objDirectory = results.GetDirectoryEntry();
 
@@ -82,20 +94,24 @@ public class ADHelper
     public static Boolean UserExists(string UserName)
     {
         DirectoryEntry defaultNamingContext = new DirectoryEntry("LDAP://RootDSE");
+        // Reads the domain's root name from RootDSE so the search covers the whole domain.
+        string _defaultNamingContext = defaultNamingContext.Properties["defaultNamingContext"][0].ToString();
+        defaultNamingContext = new DirectoryEntry("LDAP://" + _defaultNamingContext);
         DirectorySearcher _dSearch = new DirectorySearcher();
         _dSearch.SearchRoot = defaultNamingContext;
         // Matches on cn, so the caller must pass the account's common name.
         _dSearch.Filter = "(&(objectClass=user)(cn=" + EscapeLdapFilterValue(UserName) + "))";
-        SearchResultCollection _results = _dSearch.FindAll();
-
-        if (_results.Count == 0)
+        using (SearchResultCollection _results = _dSearch.FindAll())
         {
-            return false;
-        }
+            if (_results.Count == 0)
+            {
+                return false;
+            }
 
-        else
-        {
-            return true;
+            else
+            {
+                return true;
+            }
         }
 
     }
@@ -135,6 +151,7 @@ public class ADHelper
                 DirectoryEntry childEntry = new DirectoryEntry("LDAP://" + _properties["member"][i].ToString());
 
                 object _cn = childEntry.Properties["cn"].Value;
+                childEntry.Dispose();
                 string _FullName = _cn == null ? "" : _cn.ToString();
 
                 // Compares the member's cn, not its login name, with an exact case-sensitive

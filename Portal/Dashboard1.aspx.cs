@@ -36,7 +36,7 @@ public partial class Dashboard : System.Web.UI.Page
         }
 
         /// <summary>
-        /// Removes a column's cells from the rendered header and data rows when
+        /// Hides a column's cells in the rendered header and data rows when
         /// sp_get_dashboard_cell_navigate returns "None" for this login and column. The grid must
         /// already be data-bound, because HeaderRow and Rows only exist after DataBind. The column
         /// definition is left alone, so every later bind shows the column again, and the check has
@@ -48,7 +48,7 @@ public partial class Dashboard : System.Web.UI.Page
             // Header text is compared without regard to case, both as written and with its spaces
             // removed. For example, "WaitTime" matches the header "Wait Time", and
             // "LastRunOutcome" matches "Last Run Outcome". When nothing matches, intCol ends equal
-            // to the column count.
+            // to the column count and nothing is hidden.
             foreach (DataControlField field in tgview.Columns)
             {
                 if ((field.HeaderText.Trim().ToUpper() == tcol.Trim().ToUpper()) ||
@@ -76,19 +76,19 @@ public partial class Dashboard : System.Web.UI.Page
             {
                 dr.Read();
                 string strURL = dr[0].ToString();
-                conn.Close();
 
-                if (strURL == "None")
+                if (strURL == "None" && intCol < tgview.Columns.Count)
                 {
-                    // The header cell and the cell at the same index in every data row are removed
-                    // together so headings stay over their values.
-                    tgview.HeaderRow.Cells.RemoveAt(intCol);
+                    // The header cell and the cell at the same index in every data row are hidden
+                    // together so headings stay over their values; hidden cells keep their index.
+                    tgview.HeaderRow.Cells[intCol].Visible = false;
                     foreach (GridViewRow row in tgview.Rows)
                     {
-                        row.Cells.RemoveAt(intCol);
+                        row.Cells[intCol].Visible = false;
                     }
                 }
             }
+            conn.Close();
         }
 
         /// <summary>
@@ -146,6 +146,7 @@ protected DataSet GetWaitingOrBlockedProcesses() {
             SqlDataAdapter da = new SqlDataAdapter("SELECT wbp.* FROM DBADashboard_WaitingOrBlockedProcesses_CTE as wbp WHERE (DatabaseName = DB_NAME() OR DB_NAME() = 'CentralManagementServer')", conn);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
             return ds;
         }
 /// <summary>
@@ -227,6 +228,7 @@ private string GetClientLogo()
             SqlDataAdapter da = new SqlDataAdapter("SELECT * FROM DBADashboard_LowFreeSpace_CTE WHERE  (DatabaseName = DB_NAME() OR DB_NAME() = 'CentralManagementServer') ORDER BY AvailablePct", conn);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
             return ds;
         }
 
@@ -253,6 +255,7 @@ private string GetClientLogo()
             SqlDataAdapter da = new SqlDataAdapter("SELECT * FROM DBADashboard_HighFreeSpace_CTE WHERE  (DatabaseName = DB_NAME() OR DB_NAME() = 'CentralManagementServer') ORDER BY AvailablePct DESC", conn);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
             return ds;
         }
 
@@ -277,6 +280,7 @@ private string GetClientLogo()
             SqlDataAdapter da = new SqlDataAdapter("SELECT * FROM DBADashboard_BackupReport_CTE WHERE  (DatabaseName = DB_NAME() OR DB_NAME() = 'CentralManagementServer')", conn);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
             return ds;
         }
 
@@ -301,6 +305,7 @@ private string GetClientLogo()
 
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
 
             return ds;
         }
@@ -326,6 +331,7 @@ private string GetClientLogo()
             SqlDataAdapter da = new SqlDataAdapter("SELECT * FROM DBADashboard_LockedAccounts_CTE WHERE (DatabaseName = DB_NAME() OR DB_NAME() = 'CentralManagementServer')", conn);
             DataSet ds = new DataSet();
             da.Fill(ds);
+            conn.Close();
             return ds;
         }
 }

@@ -40,7 +40,7 @@ public partial class DatabaseVerification : System.Web.UI.Page
     {
         if (optViewAllOrUnverified.SelectedValue == "All")
         {
-            DbCommand dbCommand = db.GetSqlStringCommand("SELECT InstanceName, DatabaseName, CONVERT(varchar,LastVerified,101) AS LastVerified, LastVerifiedBy FROM [Database] Where PrimaryContactEmail = @PrimaryContactEMail AND DATABASENAME NOT IN ('master', 'model','msdb','tempdb') ORDER BY LastVerified,InstanceName, DatabaseName");
+            DbCommand dbCommand = db.GetSqlStringCommand("SELECT InstanceName, DatabaseName, CONVERT(varchar,LastVerified,101) AS LastVerified, LastVerifiedBy FROM [Database] Where PrimaryContactEmail = @PrimaryContactEMail AND DATABASENAME NOT IN ('master', 'model','msdb','tempdb') ORDER BY [Database].LastVerified,InstanceName, DatabaseName");
             db.AddInParameter(dbCommand, "@PrimaryContactEMail", DbType.String, Request.QueryString["PrimaryContactEMail"].ToString());
             DataSet dsInstances = db.ExecuteDataSet(dbCommand);
 
@@ -49,7 +49,7 @@ public partial class DatabaseVerification : System.Web.UI.Page
         }
         else
         {
-            DbCommand dbCommand = db.GetSqlStringCommand("SELECT InstanceName, DatabaseName, CONVERT(varchar,LastVerified,101) AS LastVerified, LastVerifiedBy FROM [Database] Where PrimaryContactEmail = @PrimaryContactEMail AND DATABASENAME NOT IN ('master', 'model','msdb','tempdb') And (LastVerified < (getutcdate() - 180) or LastVerifiedBy IS NULL) ORDER BY LastVerified ASC, InstanceName, DatabaseName");
+            DbCommand dbCommand = db.GetSqlStringCommand("SELECT InstanceName, DatabaseName, CONVERT(varchar,LastVerified,101) AS LastVerified, LastVerifiedBy FROM [Database] Where PrimaryContactEmail = @PrimaryContactEMail AND DATABASENAME NOT IN ('master', 'model','msdb','tempdb') And (LastVerified < (getutcdate() - 180) or LastVerifiedBy IS NULL) ORDER BY [Database].LastVerified ASC, InstanceName, DatabaseName");
             db.AddInParameter(dbCommand, "@PrimaryContactEMail", DbType.String, Request.QueryString["PrimaryContactEMail"].ToString());
             DataSet dsInstances = db.ExecuteDataSet(dbCommand);
 
@@ -88,8 +88,9 @@ public partial class DatabaseVerification : System.Web.UI.Page
 
                     db.ExecuteNonQuery(dbCommand);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Verification: UNSUCCESSFUL - " + ex.Message.ToString());
                     return;
                 }
             }

@@ -1521,5 +1521,7 @@ string WindowsVersion = string.Empty;
 
             }
         }
+
+        myConnection.Close();
     }
 }

@@ -32,6 +32,15 @@ public class SignInTests
     }
 
     [Fact]
+    public async Task Person_missing_from_the_directory_is_still_sent_to_TimeZoneSet()
+    {
+        using var nobody = new PortalClient("DBA\\nobody");
+        await nobody.Get("About.aspx");
+        Assert.Equal(System.Net.HttpStatusCode.OK, nobody.Status);
+        Assert.Equal("/TimeZoneSet.aspx", nobody.Url.AbsolutePath);
+    }
+
+    [Fact]
     public async Task Second_person_registers_as_non_administrator_and_gets_AccessDenied_on_AddBulletin()
     {
         using var bob = await Repo.SignIn("DBA\\bob");
