@@ -129,6 +129,7 @@ public partial class AddInstance : System.Web.UI.Page
                 }
                 else
                 {
+                    con1.Close();
                     MessageBox.Show("SQL Server Version Not Supported.  Only SQL Server versions greater than SQL Server 2005 supported.");
                 }
 

@@ -40,11 +40,17 @@ public partial class InstanceSysProcesses : System.Web.UI.Page
         System.Data.SqlClient.SqlDataAdapter da;
         da = new System.Data.SqlClient.SqlDataAdapter("select p.spid,p.blocked,d.name as databasename,p.cpu,p.physical_io,p.memusage,p.waittime,REPLACE(p.hostname,':','-') as hostname,p.loginame from master.dbo.sysprocesses p INNER JOIN master.dbo.sysdatabases d on p.dbid = d.dbid", con);
         DataSet ds = new DataSet();
-        da.Fill(ds,"data");
-        //bind the DataGrid
-        gv.DataSource = ds;
-        gv.DataBind();
-        con.Close();
+        try
+        {
+            da.Fill(ds,"data");
+            //bind the DataGrid
+            gv.DataSource = ds;
+            gv.DataBind();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
     
     protected void LoadGridLocks()
@@ -96,11 +102,17 @@ public partial class InstanceSysProcesses : System.Web.UI.Page
             "end as 'resourceType' " +
             "from master..syslockinfo",con);
         DataSet ds = new DataSet();
-        da.Fill(ds,"data");
-        //bind the DataGrid
-        gvLocks.DataSource = ds;
-        gvLocks.DataBind();
-        con.Close();
+        try
+        {
+            da.Fill(ds,"data");
+            //bind the DataGrid
+            gvLocks.DataSource = ds;
+            gvLocks.DataBind();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
 
     protected void GetProcessInfo()

@@ -96,13 +96,14 @@ public partial class SQLAccountDetail : System.Web.UI.Page
         Time3Val = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(Time3TimeZoneID.ToString()));
         Time4Val = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(Time4TimeZoneID.ToString()));
 
+        SqlConnection SqlConnect = null;
         try
         {
             //Open Connection To The SQL Instance
             string SqlConnectStr;
             SqlConnectStr = "server=" + txtInstanceName.Text.ToString() +
                 ";database=master;Integrated Security=SSPI;Pooling=False";
-            SqlConnection SqlConnect = new SqlConnection(SqlConnectStr);
+            SqlConnect = new SqlConnection(SqlConnectStr);
 
             SqlConnect.Open();
             SqlCommand SqlCmd = SqlConnect.CreateCommand();
@@ -309,6 +310,10 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
         catch (Exception ex)
         {
+            if (SqlConnect != null)
+            {
+                SqlConnect.Close();
+            }
             MessageBox.Show("SQLAccount Unlock: UNSUCCESSFUL - " + ex.Message.ToString());
         }
     }
@@ -384,13 +389,14 @@ public partial class SQLAccountDetail : System.Web.UI.Page
         Time3Val = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(Time3TimeZoneID.ToString()));
         Time4Val = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(Time4TimeZoneID.ToString()));
 
+        SqlConnection SqlConnect = null;
         try
         {
             //Open Connection To The SQL Instance
             string SqlConnectStr;
             SqlConnectStr = "server=" + txtInstanceName.Text.ToString() +
                 ";database=master;Integrated Security=SSPI;Pooling=False";
-            SqlConnection SqlConnect = new SqlConnection(SqlConnectStr);
+            SqlConnect = new SqlConnection(SqlConnectStr);
 
             SqlConnect.Open();
             SqlCommand SqlCmd = SqlConnect.CreateCommand();
@@ -458,6 +464,10 @@ public partial class SQLAccountDetail : System.Web.UI.Page
 
         catch (Exception ex)
         {
+            if (SqlConnect != null)
+            {
+                SqlConnect.Close();
+            }
             MessageBox.Show("SQLAccount UnExpire: UNSUCCESSFUL - " + ex.Message.ToString());
         }
     }

@@ -292,11 +292,12 @@ string WindowsVersion = string.Empty;
                     if (driveName == "C:" && driveFreeSpaceGB < 1)
                     {
 
-                        // A mail goes out only when no OPEN or ACKNOWLEDGED alert named exactly
-                        // 'LOW DISK ALERT' exists for the instance. The row is written to the
+                        // A mail goes out only when no OPEN or ACKNOWLEDGED alert named as stored
+                        // below ("C: LOW DISK ALERT") exists for the instance. The row is written to the
                         // Alert table through iuAlert either way.
-                        DbCommand dbCommand15 = db.GetSqlStringCommand("if exists(SELECT AlertID FROM Alert WHERE AlertInstanceName=@InstanceName and AlertName ='LOW DISK ALERT'  AND AlertStatus IN ('OPEN','ACKNOWLEDGED')) SELECT 'false' else SELECT 'true'");
+                        DbCommand dbCommand15 = db.GetSqlStringCommand("if exists(SELECT AlertID FROM Alert WHERE AlertInstanceName=@InstanceName and AlertName =@AlertName  AND AlertStatus IN ('OPEN','ACKNOWLEDGED')) SELECT 'false' else SELECT 'true'");
                         db.AddInParameter(dbCommand15, "@InstanceName", DbType.String, myInstanceRows["InstanceName"].ToString());
+                        db.AddInParameter(dbCommand15, "@AlertName", DbType.String, driveName.ToString() + " LOW DISK ALERT");
                         string strAlertBit15 = Convert.ToString(db.ExecuteScalar(dbCommand15));
                         //Create Alert for SP
                         if (strAlertBit15 == "true")
@@ -322,8 +323,9 @@ string WindowsVersion = string.Empty;
 
                         // This is the same open-alert test as for C:. A C: drive meeting both
                         // conditions passes through both blocks.
-                        DbCommand dbCommand16 = db.GetSqlStringCommand("if exists(SELECT AlertID FROM Alert WHERE AlertInstanceName=@InstanceName and AlertName ='LOW DISK ALERT'  AND AlertStatus IN ('OPEN','ACKNOWLEDGED')) SELECT 'false' else SELECT 'true'");
+                        DbCommand dbCommand16 = db.GetSqlStringCommand("if exists(SELECT AlertID FROM Alert WHERE AlertInstanceName=@InstanceName and AlertName =@AlertName  AND AlertStatus IN ('OPEN','ACKNOWLEDGED')) SELECT 'false' else SELECT 'true'");
                         db.AddInParameter(dbCommand16, "@InstanceName", DbType.String, myInstanceRows["InstanceName"].ToString());
+                        db.AddInParameter(dbCommand16, "@AlertName", DbType.String, driveName.ToString() + " LOW DISK ALERT");
                         string strAlertBit16 = Convert.ToString(db.ExecuteScalar(dbCommand16));
 
                         //Create Alert for SP
