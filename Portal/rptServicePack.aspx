@@ -1,5 +1,5 @@
 <%@ Page Title="" Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true"
-    CodeBehind="rptServicePack.aspx.86efa10d.cs" Inherits="rptServicePack" %>
+    CodeBehind="rptServicePack.aspx.cs" Inherits="rptServicePack" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
     <table width="100%" cellpadding="5" cellspacing="1">
