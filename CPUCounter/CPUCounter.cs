@@ -16,7 +16,6 @@ namespace CPUCounter
 		HT_CANNOT_DETECT = 4
 	}
 
-	[StructLayout(LayoutKind.Sequential, Pack = 8, Size = 1)]
 	public struct CPUCount
 	{
 		/// <summary>

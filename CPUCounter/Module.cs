@@ -8,36 +8,36 @@ internal class Module
 	/// <summary>
 	/// These three were native code built into this assembly; they bind to the native part (native/cpucounter.c).
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
+	[DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint IsHyperThreadingSupported();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
+	[DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetLogicalProcessorsPerPackage();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
+	[DllImport("cpucounter"), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetApicId();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
-	public static extern void Sleep(uint p0);
+	[DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
+	public static extern void Sleep(uint dwMilliseconds);
 
 	/// <summary>
 	/// Changes the affinity of the whole process, so every thread is moved, not only the caller.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SetProcessAffinityMask(void* p0, uint p1);
+	[DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int SetProcessAffinityMask(void* hProcess, uint dwProcessAffinityMask);
 
 	/// <summary>
 	/// Only the pointers are passed, so both masks are 32-bit and can only cover processors 0 to
 	/// 31.
 	/// </summary>
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int GetProcessAffinityMask(void* p0, uint* p1, uint* p2);
+	[DllImport("Kernel32.dll"), SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int GetProcessAffinityMask(void* hProcess, uint* lpProcessAffinityMask, uint* lpSystemAffinityMask);
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("Kernel32.dll")]
+	[SuppressUnmanagedCodeSecurity, DllImport("Kernel32.dll")]
 	public unsafe static extern void* GetCurrentProcess();
 
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity, DllImport("Kernel32.dll")]
-	public unsafe static extern void GetSystemInfo(_SYSTEM_INFO* p0);
+	[SuppressUnmanagedCodeSecurity, DllImport("Kernel32.dll")]
+	public unsafe static extern void GetSystemInfo(_SYSTEM_INFO* lpSystemInfo);
 
 	/// <summary>
 	/// Pins the process to each processor in turn and reads its APIC id: a logical id above 0 inside a
