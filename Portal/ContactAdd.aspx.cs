@@ -32,22 +32,6 @@ public class DBAContactAdd : System.Web.UI.Page, System.Web.SessionState.IRequir
     /// </summary>
     Microsoft.Practices.EnterpriseLibrary.Data.Database db = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("Application_Data");
 
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get
-        {
-            return (System.Web.Profile.DefaultProfile)this.Context.Profile;
-        }
-    }
-
-    protected System.Web.HttpApplication ApplicationInstance
-    {
-        get
-        {
-            return this.Context.ApplicationInstance;
-        }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -68,9 +52,9 @@ public class DBAContactAdd : System.Web.UI.Page, System.Web.SessionState.IRequir
         db.AddInParameter(dbCommand, "@DBAHomePhone", DbType.String, txtDBAHomePhone.Text.ToString());
         db.AddInParameter(dbCommand, "@DBAContactEMail", DbType.String, txtDBAContactEmail.Text.ToString());
         db.AddInParameter(dbCommand, "@DBAOnCallContactEMail", DbType.String, txtDBAOnCallContactEmail.Text.ToString());
-        // Checked is already a bool. The column receives true or false, never NULL.
-        db.AddInParameter(dbCommand, "@DBANotificationFlag", DbType.Boolean, Convert.ToBoolean(chkboxDBANotificationFlag.Checked));
-        db.AddInParameter(dbCommand, "@DBAOnCallFlag", DbType.Boolean, Convert.ToBoolean(chkboxDBAOnCallFlag.Checked));
+        // The column receives true or false, never NULL.
+        db.AddInParameter(dbCommand, "@DBANotificationFlag", DbType.Boolean, chkboxDBANotificationFlag.Checked);
+        db.AddInParameter(dbCommand, "@DBAOnCallFlag", DbType.Boolean, chkboxDBAOnCallFlag.Checked);
         // If the insert throws, the exception propagates and the redirect below is not reached.
         db.ExecuteNonQuery(dbCommand);
         // Response.Redirect(string) ends the response. Any code placed after this line in the

@@ -33,20 +33,4 @@ public class ServicePackDetailOS : System.Web.UI.Page, System.Web.SessionState.I
         gv.DataSource = ds;
         gv.DataBind();  
     }
-
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get
-        {
-            return (System.Web.Profile.DefaultProfile)this.Context.Profile;
-        }
-    }
-
-    protected System.Web.HttpApplication ApplicationInstance
-    {
-        get
-        {
-            return this.Context.ApplicationInstance;
-        }
-    }
 }

@@ -77,20 +77,4 @@ public class rptServicePack : System.Web.UI.Page, System.Web.SessionState.IRequi
         gv2.DataSource = ds2;
         gv2.DataBind();
     }
-
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get
-        {
-            return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
-        }
-    }
-
-    protected System.Web.HttpApplication ApplicationInstance
-    {
-        get
-        {
-            return base.Context.ApplicationInstance;
-        }
-    }
 }
