@@ -25,7 +25,7 @@ public class AddBulletin : System.Web.UI.Page
         }
         if(!IsPostBack)
         {
-            lblCreatedBy.Text = lblCreatedBy.Text = Session["sFullUserName"].ToString();
+            lblCreatedBy.Text = Session["sFullUserName"].ToString();
         }
 	}
 

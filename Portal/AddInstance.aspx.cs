@@ -46,7 +46,7 @@ public partial class AddInstance : System.Web.UI.Page
             Utility.LoadRepository(txtInstanceName.Text.ToUpper());
             
             System.String sqlCheck = "SELECT COUNT(*) FROM [DBAContact] WHERE [DBAOnCallFlag] = 1 or [DBANotificationFlag] = 1 ";
-            string Result = ((object)db.ExecuteScalar(CommandType.Text, sqlCheck)).ToString();
+            string Result = db.ExecuteScalar(CommandType.Text, sqlCheck).ToString();
             if (Result == "0")
             {
                 Response.Redirect("~/InstanceDetail.aspx?InstanceName=" + lblInstanceName.Text.ToString());
@@ -72,9 +72,9 @@ public partial class AddInstance : System.Web.UI.Page
                      "SELECT 'false'";
         DbCommand cmd = db.GetSqlStringCommand(sql);
         db.AddInParameter(cmd, "@InstanceName", DbType.String, txtInstanceName.Text.ToString());
-        string lblValue = db.ExecuteScalar(cmd).ToString();
+        string instanceExists = db.ExecuteScalar(cmd).ToString();
 
-        if (lblValue == "false") 
+        if (instanceExists == "false") 
         { 
             string sServerName = "";
 

@@ -54,14 +54,14 @@ public partial class AlertDetail : System.Web.UI.Page
 
     protected void btnAcknowledge_Click(object sender, EventArgs e)
     {
-        string Time1DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'")).ToString();
-        string Time2DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'")).ToString();
-        string Time3DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'")).ToString();
-        string Time4DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'")).ToString();
-        string Time1TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'")).ToString(); 
-        string Time2TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'")).ToString(); 
-        string Time3TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'")).ToString(); 
-        string Time4TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'")).ToString(); 
+        string Time1DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
+        string Time2DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
+        string Time3DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
+        string Time4DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
+        string Time1TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'").ToString(); 
+        string Time2TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'").ToString(); 
+        string Time3TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'").ToString(); 
+        string Time4TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'").ToString(); 
         DateTimeOffset dt = System.DateTimeOffset.Now;
         DateTimeOffset Time1 = TimeZoneInfo.ConvertTime(dt,TimeZoneInfo.FindSystemTimeZoneById(Time1TimeZoneID.ToString()));
         DateTimeOffset Time2 = TimeZoneInfo.ConvertTime(dt,TimeZoneInfo.FindSystemTimeZoneById(Time2TimeZoneID.ToString()));
@@ -115,14 +115,14 @@ public partial class AlertDetail : System.Web.UI.Page
 
     protected void btnResolve_Click(object sender, EventArgs e)
     {
-        string Time1DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'")).ToString();
-        string Time2DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'")).ToString();
-        string Time3DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'")).ToString();
-        string Time4DisplayName  = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'")).ToString();
-        string Time1TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'")).ToString();
-        string Time2TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'")).ToString(); 
-        string Time3TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'")).ToString(); 
-        string Time4TimeZoneID   = ((object)db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'")).ToString(); 
+        string Time1DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
+        string Time2DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
+        string Time3DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
+        string Time4DisplayName  = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
+        string Time1TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'").ToString();
+        string Time2TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'").ToString(); 
+        string Time3TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'").ToString(); 
+        string Time4TimeZoneID   = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'").ToString(); 
         DateTimeOffset dt = System.DateTimeOffset.Now;
         DateTimeOffset Time1 = TimeZoneInfo.ConvertTime(dt,TimeZoneInfo.FindSystemTimeZoneById(Time1TimeZoneID.ToString()));
         DateTimeOffset Time2 = TimeZoneInfo.ConvertTime(dt,TimeZoneInfo.FindSystemTimeZoneById(Time2TimeZoneID.ToString()));
@@ -143,7 +143,7 @@ public partial class AlertDetail : System.Web.UI.Page
         db.ExecuteNonQuery(cmd);
 
         System.String sql1 = "SELECT COUNT(*) FROM [DBAContact] WHERE [DBAOnCallFlag] = 1 or [DBANotificationFlag] = 1 ";
-        string Result = ((object)db.ExecuteScalar(CommandType.Text, sql1)).ToString();
+        string Result = db.ExecuteScalar(CommandType.Text, sql1).ToString();
         if (Result == "0")
         {
             Response.Redirect("~/Dashboard.aspx");

@@ -146,9 +146,9 @@ public partial class Dashboard : System.Web.UI.Page
 
     protected void Update()
     {
-        lnkMonitoredInstanceCount.Text = Convert.ToString(db.ExecuteScalar(CommandType.Text,@"SELECT Count(InstanceName) FROM Instance Where DashboardActive = 1").ToString() + " (Monitored)");
+        lnkMonitoredInstanceCount.Text = db.ExecuteScalar(CommandType.Text,@"SELECT Count(InstanceName) FROM Instance Where DashboardActive = 1").ToString() + " (Monitored)";
 
-        lnkNOTMonitoredInstanceCount.Text = Convert.ToString(db.ExecuteScalar(CommandType.Text, @"SELECT Count(InstanceName) FROM Instance Where DashboardActive = 0").ToString() + " (NOT Monitored)");
+        lnkNOTMonitoredInstanceCount.Text = db.ExecuteScalar(CommandType.Text, @"SELECT Count(InstanceName) FROM Instance Where DashboardActive = 0").ToString() + " (NOT Monitored)";
 
         string SQLStringBlocks = @"SELECT InstanceName as instance,spid,blocked,databasename,cmd,cpu,physical_io as io,memusage,CASE WHEN (waittime/1000)/3600<10 THEN '0' ELSE '' END + RTRIM((waittime/1000)/3600) + ':' + RIGHT('0'+RTRIM(((waittime/1000) % 3600) / 60),2) + ':' + RIGHT('0'+RTRIM(((waittime/1000) % 3600) % 60),2) AS 'waittime' FROM WaitingOrBlockedProcesses";
         DataSet dsBlocks = db.ExecuteDataSet(CommandType.Text, SQLStringBlocks);
@@ -571,8 +571,8 @@ public partial class Dashboard : System.Web.UI.Page
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            object c = DataBinder.Eval(e.Row.DataItem, "AlertStatus");
-            if (c.ToString() != "OPEN")
+            object alertStatus = DataBinder.Eval(e.Row.DataItem, "AlertStatus");
+            if (alertStatus.ToString() != "OPEN")
             {
 
                 e.Row.Attributes["onmouseover"] = "this.style.cursor='hand';this.style.backgroundColor='yellow';";

@@ -378,8 +378,8 @@ public partial class DatabaseDetail : System.Web.UI.Page
             db.AddInParameter(dbCommand, "@BackupFrequencyFULL", DbType.String, txtBackupFrequencyFULL.Text.ToString());
             db.AddInParameter(dbCommand, "@BackupFrequencyDIFF", DbType.String, txtBackupFrequencyDIFF.Text.ToString());
             db.AddInParameter(dbCommand, "@BackupFrequencyLOG", DbType.String, txtBackupFrequencyLOG.Text.ToString());
-            db.AddInParameter(dbCommand, "@isAudited", DbType.Boolean, System.Convert.ToBoolean(chkIsAudited.Checked));
-            db.AddInParameter(dbCommand, "@isSensitive", DbType.Boolean, System.Convert.ToBoolean(chkIsSensitive.Checked));
+            db.AddInParameter(dbCommand, "@isAudited", DbType.Boolean, chkIsAudited.Checked);
+            db.AddInParameter(dbCommand, "@isSensitive", DbType.Boolean, chkIsSensitive.Checked);
             db.AddInParameter(dbCommand, "@LastUpdated", DbType.DateTime, System.DateTime.Now);
             db.AddInParameter(dbCommand, "@InstanceName", DbType.String, lblInstanceName.Text.ToString());
             db.AddInParameter(dbCommand, "@DatabaseName", DbType.String, lblDatabaseName.Text.ToString());

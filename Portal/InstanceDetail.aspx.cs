@@ -181,7 +181,7 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
             {
                 BuildConnection.Open();
 
-                SqlDataAdapter Pnext = new SqlDataAdapter("SELECT @InstanceName as 'InstanceName', j.job_id,j.[name] as jobname, CASE [enabled] WHEN 1 THEN 'enabled' ELSE 'disabled' END AS 'enabled',"
+                SqlDataAdapter daJobs = new SqlDataAdapter("SELECT @InstanceName as 'InstanceName', j.job_id,j.[name] as jobname, CASE [enabled] WHEN 1 THEN 'enabled' ELSE 'disabled' END AS 'enabled',"
                     + "SUBSTRING(CAST(last_run_date AS CHAR(8)),5,2) + '/' + RIGHT(CAST(last_run_date AS CHAR(8)),2) + '/' + LEFT(CAST(last_run_date AS CHAR(8)),4)+' '+"
                     + "LEFT(RIGHT('000000' + CAST(last_run_time AS VARCHAR(10)),6),2) + ':' + SUBSTRING(RIGHT('000000' + CAST(last_run_time AS VARCHAR(10)),6),3,2) + ':' + "
                     + "RIGHT(RIGHT('000000' + CAST(last_run_time AS VARCHAR(10)),6),2) AS 'lastrun',CASE last_run_outcome When 0 THEN 'Failed' WHEN 1 THEN 'Succeeded' When 2 THEN 'Retry' "
@@ -190,11 +190,11 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
                     + "RIGHT(RIGHT('000000' + CAST(last_run_duration AS VARCHAR(10)),6),2) AS 'duration' "
                     + "FROM msdb..sysjobs j LEFT JOIN sysjobservers s on j.job_id = s.job_id " +
                     "ORDER BY j.[name]", BuildConnection);
-                Pnext.SelectCommand.Parameters.AddWithValue("@InstanceName", txtInstanceName.Text.ToString());
+                daJobs.SelectCommand.Parameters.AddWithValue("@InstanceName", txtInstanceName.Text.ToString());
 
                 DataSet myDataSet = new DataSet();
 
-                Pnext.Fill(myDataSet, "data");
+                daJobs.Fill(myDataSet, "data");
 
                 gvJobs.DataSource = myDataSet;
                 gvJobs.DataBind();
@@ -250,9 +250,9 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
             + ",  LastUpdated = @LastUpdated"
             + " WHERE InstanceName = @InstanceName");
         db.AddInParameter(dbCommand, "@InstanceShortDescription", DbType.String, txtShortDescription.Text);
-        db.AddInParameter(dbCommand, "@LoadRepository", DbType.Boolean, Convert.ToBoolean(chkboxLoadIntoRepository.Checked));
-        db.AddInParameter(dbCommand, "@DashboardActive", DbType.Boolean, Convert.ToBoolean(chkboxDashBoardMonitored.Checked));
-        db.AddInParameter(dbCommand, "@BusinessCritical", DbType.Boolean, Convert.ToBoolean(chkboxBusinessCritical.Checked));
+        db.AddInParameter(dbCommand, "@LoadRepository", DbType.Boolean, chkboxLoadIntoRepository.Checked);
+        db.AddInParameter(dbCommand, "@DashboardActive", DbType.Boolean, chkboxDashBoardMonitored.Checked);
+        db.AddInParameter(dbCommand, "@BusinessCritical", DbType.Boolean, chkboxBusinessCritical.Checked);
         db.AddInParameter(dbCommand, "@BusinessCriticalReason", DbType.String, strBusinessCritReason.ToString());
         db.AddInParameter(dbCommand, "@BusinessCriticalLevel", DbType.String, strBusinessCrLevel.ToString());
         db.AddInParameter(dbCommand, "@PrimaryContactEMail", DbType.String, txtPrimaryContactEMail.Text.ToString());
@@ -272,22 +272,22 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
     protected void btnDelete_Click(object sender, EventArgs e)
     {
         // Get global time zone configurations 
-        string ss = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
-        string sss = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
-        string ssss = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
-        string sssss = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
+        string time1DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
+        string time2DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
+        string time3DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
+        string time4DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
 
-        string time1Name = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'").ToString();
-        string time2Name = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'").ToString();
-        string time3Name = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'").ToString();
-        string time4Name = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'").ToString();
+        string time1TimeZoneID = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'").ToString();
+        string time2TimeZoneID = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'").ToString();
+        string time3TimeZoneID = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3TimeZoneID'").ToString();
+        string time4TimeZoneID = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'").ToString();
 
         // Convert the current time to the configured time zones
-        DateTimeOffset timeUTC = DateTimeOffset.Now;
-        DateTimeOffset time1 = TimeZoneInfo.ConvertTime(timeUTC, TimeZoneInfo.FindSystemTimeZoneById(time1Name.ToString()));
-        DateTimeOffset time2 = TimeZoneInfo.ConvertTime(timeUTC, TimeZoneInfo.FindSystemTimeZoneById(time2Name.ToString()));
-        DateTimeOffset time3 = TimeZoneInfo.ConvertTime(timeUTC, TimeZoneInfo.FindSystemTimeZoneById(time3Name.ToString()));
-        DateTimeOffset time4 = TimeZoneInfo.ConvertTime(timeUTC, TimeZoneInfo.FindSystemTimeZoneById(time4Name.ToString()));
+        DateTimeOffset currentTime = DateTimeOffset.Now;
+        DateTimeOffset time1 = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(time1TimeZoneID.ToString()));
+        DateTimeOffset time2 = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(time2TimeZoneID.ToString()));
+        DateTimeOffset time3 = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(time3TimeZoneID.ToString()));
+        DateTimeOffset time4 = TimeZoneInfo.ConvertTime(currentTime, TimeZoneInfo.FindSystemTimeZoneById(time4TimeZoneID.ToString()));
 
         // Delete Database
         DbCommand cmdDelDB = db.GetSqlStringCommand("DELETE FROM [Database] WHERE InstanceName = @InstanceName");
@@ -327,7 +327,7 @@ public partial class InstanceDetail : System.Web.UI.Page, System.Web.SessionStat
 
             msg.To.Add(Utility.DBANotificationEMailString());
             msg.Subject = "DBA Alert: " + txtInstanceName.Text.ToString() + " Instance Deleted";
-            msg.Body = "----------------------------------------------------- \r\n       Alert   : Instance Deleted \r\n" + "-----------------------------------------------------" + " \r\n SQL Instance  : " + txtInstanceName.Text.ToString() + " \r\n  " + "\r\n----------------------------------------------------- \r\n Actioned By   : " + Session["sFullUserName"].ToString() + " \r\n" + "----------------------------------------------------- \r\n " + ss.ToString().PadRight(13) + " : " + time1.DateTime.ToString() + " \r\n " + sss.ToString().PadRight(13) + " : " + time2.DateTime.ToString() + " \r\n " + ssss.ToString().PadRight(13) + " : " + time3.DateTime.ToString() + " \r\n " + sssss.ToString().PadRight(13) + " : " + time4.DateTime.ToString() + " \r\n" + "-----------------------------------------------------" + " \r\nEND OF MESSAGE \r\n";
+            msg.Body = "----------------------------------------------------- \r\n       Alert   : Instance Deleted \r\n" + "-----------------------------------------------------" + " \r\n SQL Instance  : " + txtInstanceName.Text.ToString() + " \r\n  " + "\r\n----------------------------------------------------- \r\n Actioned By   : " + Session["sFullUserName"].ToString() + " \r\n" + "----------------------------------------------------- \r\n " + time1DisplayName.ToString().PadRight(13) + " : " + time1.DateTime.ToString() + " \r\n " + time2DisplayName.ToString().PadRight(13) + " : " + time2.DateTime.ToString() + " \r\n " + time3DisplayName.ToString().PadRight(13) + " : " + time3.DateTime.ToString() + " \r\n " + time4DisplayName.ToString().PadRight(13) + " : " + time4.DateTime.ToString() + " \r\n" + "-----------------------------------------------------" + " \r\nEND OF MESSAGE \r\n";
 
 
             SmtpClient client = new SmtpClient();

@@ -42,10 +42,7 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
 
     private void BindData()
     {
-        string Command;
-
-        Command = MsdbConnectionString(Request.QueryString["InstanceName"].ToString());
-        SqlConnection conn = new SqlConnection(Command);
+        SqlConnection conn = new SqlConnection(MsdbConnectionString(Request.QueryString["InstanceName"].ToString()));
         conn.Open();
 
         SqlDataAdapter da = new SqlDataAdapter("SELECT j.job_id,j.[name] as jobname,s.last_outcome_message,j.enabled, j.[description] as jobdescription, j.date_created, j.date_modified FROM msdb..sysjobs j LEFT JOIN sysjobservers s on j.job_id = s.job_id WHERE j.job_id = @JobID", conn);
@@ -89,10 +86,10 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
 
     protected void btnStartJob_Click(object sender, EventArgs e)
     {
-        string dbnameTime1 = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
-        string dbnameTime2 = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
-        string dbnameTime3 = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
-        string dbnameTime4 = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
+        string time1DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1DisplayName'").ToString();
+        string time2DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2DisplayName'").ToString();
+        string time3DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time3DisplayName'").ToString();
+        string time4DisplayName = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4DisplayName'").ToString();
 
         string Time1Zone = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time1TimeZoneID'").ToString();
         string Time2Zone = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time2TimeZoneID'").ToString();
@@ -138,10 +135,10 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
          "  Actioned By: " + Session["sFullUserName"].ToString() + " \r\n" +
          "  \r\n" +
          "---------------------------------------------------------  \r\n" +
-         " " + dbnameTime1.ToString().PadRight(13) + " : " + ConvertedZone1.DateTime + " \r\n" +
-         " " + dbnameTime2.ToString().PadRight(13) + " : " + ConvertedZone2.DateTime + " \r\n" +
-         " " + dbnameTime3.ToString().PadRight(13) + " : " + ConvertedZone3.DateTime + " \r\n" +
-         " " + dbnameTime4.ToString().PadRight(13) + " : " + ConvertedZone4.DateTime + " \r\n" +
+         " " + time1DisplayName.ToString().PadRight(13) + " : " + ConvertedZone1.DateTime + " \r\n" +
+         " " + time2DisplayName.ToString().PadRight(13) + " : " + ConvertedZone2.DateTime + " \r\n" +
+         " " + time3DisplayName.ToString().PadRight(13) + " : " + ConvertedZone3.DateTime + " \r\n" +
+         " " + time4DisplayName.ToString().PadRight(13) + " : " + ConvertedZone4.DateTime + " \r\n" +
          "---------------------------------------------------------  \r\n" +         
          "END OF ALERT";
 
@@ -177,11 +174,7 @@ public partial class JobDetail : System.Web.UI.Page, System.Web.SessionState.IRe
         SqlConnection conn;
         SqlDataAdapter da;
 
-        string Command;
-
-        Command = MsdbConnectionString(Request.QueryString["InstanceName"].ToString());
-
-        conn = new SqlConnection(Command);
+        conn = new SqlConnection(MsdbConnectionString(Request.QueryString["InstanceName"].ToString()));
         conn.Open();
 
         if (btnFilter.Text == "Hide Steps")

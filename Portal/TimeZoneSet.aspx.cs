@@ -49,7 +49,7 @@ public class TimeZoneSet : System.Web.UI.Page, System.Web.SessionState.IRequires
             AddUserParameters(DBCommand);
             db.ExecuteNonQuery(DBCommand);
             // Session keeps the display name, not the zone Id.
-            Session["sTimeZone"] = (DDLTimeZone.SelectedItem.ToString());
+            Session["sTimeZone"] = DDLTimeZone.SelectedItem.ToString();
             Session["sAdministrator"] = true;
             Session["sRole"] = "Administrator";
             // Redirect ends the response, so nothing after it in this branch runs; sPreviousPage
@@ -63,7 +63,7 @@ public class TimeZoneSet : System.Web.UI.Page, System.Web.SessionState.IRequires
             var DBCommand = db.GetSqlStringCommand("INSERT INTO [User](UserDomain,UserNetworkLogin,UserFullName,UserEMailAddress,IsAdmin,TimeZone,TimeZoneDisplayName) VALUES(@UserDomain,@UserNetworkLogin,@UserFullName,@UserEMailAddress,'False',@TimeZone,@TimeZoneDisplayName)");
             AddUserParameters(DBCommand);
             db.ExecuteNonQuery(DBCommand);
-            Session["sTimeZone"] = (DDLTimeZone.SelectedItem.ToString());
+            Session["sTimeZone"] = DDLTimeZone.SelectedItem.ToString();
             Response.Redirect(Session["sPreviousPage"].ToString());
         }
     }

@@ -99,7 +99,7 @@ public partial class UserDetail : System.Web.UI.Page
         DbCommand dbCommand;
 
         dbCommand = db.GetSqlStringCommand("UPDATE [User] SET isAdmin = @isAdmin WHERE UserDomain = @UserDomain AND UserNetworkLogin = @UserNetworkLogin");
-        db.AddInParameter(dbCommand, "@isAdmin", DbType.Boolean, Convert.ToBoolean(isAdministrator.Checked));
+        db.AddInParameter(dbCommand, "@isAdmin", DbType.Boolean, isAdministrator.Checked);
         db.AddInParameter(dbCommand, "@UserDomain", DbType.String, lblUserDomain.Text.ToString());
         db.AddInParameter(dbCommand, "@UserNetworkLogin", DbType.String, lblUserNetworkLogin.Text.ToString());
 

@@ -35,8 +35,6 @@ public class Utility
     public static string GetWindowsVersion(string strInstanceName)
     {
 
-string Sec = "Caption";
-
 string WindowsVersion = string.Empty;
 
                try
@@ -60,7 +58,7 @@ string WindowsVersion = string.Empty;
                                     if (oReturn != null)
                                     {
 
-                                           string strTemp = oReturn[Sec].ToString();
+                                           string strTemp = oReturn["Caption"].ToString();
                                            string strTemp1 = Convert.ToString(oReturn["CSDVersion"]);
    
                                            WindowsVersion = strTemp.ToString() + " " + strTemp1.ToString();
@@ -160,12 +158,12 @@ string WindowsVersion = string.Empty;
         string strLocTimezone4ID = db.ExecuteScalar(CommandType.Text, "SELECT ConfigValue FROM Config Where ConfigName ='Time4TimeZoneID'").ToString();
 
         // The same instant is shown in the four configured zones in every mail this run sends.
-        DateTimeOffset dateTVLocalT = DateTimeOffset.Now;
+        DateTimeOffset dateTVLocalTime = DateTimeOffset.Now;
 
-        DateTimeOffset timeTime1 = TimeZoneInfo.ConvertTime(dateTVLocalT, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone1ID.ToString()));
-        DateTimeOffset timeTime2 = TimeZoneInfo.ConvertTime(dateTVLocalT, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone2ID.ToString()));
-        DateTimeOffset timeTime3 = TimeZoneInfo.ConvertTime(dateTVLocalT, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone3ID.ToString()));
-        DateTimeOffset timeTime4 = TimeZoneInfo.ConvertTime(dateTVLocalT, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone4ID.ToString()));
+        DateTimeOffset timeTime1 = TimeZoneInfo.ConvertTime(dateTVLocalTime, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone1ID.ToString()));
+        DateTimeOffset timeTime2 = TimeZoneInfo.ConvertTime(dateTVLocalTime, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone2ID.ToString()));
+        DateTimeOffset timeTime3 = TimeZoneInfo.ConvertTime(dateTVLocalTime, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone3ID.ToString()));
+        DateTimeOffset timeTime4 = TimeZoneInfo.ConvertTime(dateTVLocalTime, TimeZoneInfo.FindSystemTimeZoneById(strLocTimezone4ID.ToString()));
 
         SqlConnection myConnection = new SqlConnection(strDataConnString);
 
@@ -347,25 +345,25 @@ string WindowsVersion = string.Empty;
 
             }
 
-            //Get Windows OS Information
+            //Get Baseboard Information
 
-            ObjectQuery ManDiscsQuery = new ObjectQuery("Select * from Win32_BaseBoard");
+            ObjectQuery BaseBoardQuery = new ObjectQuery("Select * from Win32_BaseBoard");
 
-            ManagementObjectSearcher ManDiscsSearcher = new ManagementObjectSearcher(ms, ManDiscsQuery);
+            ManagementObjectSearcher BaseBoardSearcher = new ManagementObjectSearcher(ms, BaseBoardQuery);
 
-            ManagementObjectCollection ManDiscsCollection = ManDiscsSearcher.Get();
+            ManagementObjectCollection BaseBoardCollection = BaseBoardSearcher.Get();
 
             string strVirtPhys = "0";
 
-            foreach (ManagementObject ManDiscsReturn in ManDiscsCollection)
+            foreach (ManagementObject BaseBoardReturn in BaseBoardCollection)
             {
 
-                strVirtPhys = ManDiscsReturn["Manufacturer"].ToString();
+                strVirtPhys = BaseBoardReturn["Manufacturer"].ToString();
 
                 // The value is "1" when the baseboard manufacturer is one of these two names and
                 // "0" otherwise. With several boards the last one decides, and with none it stays
                 // "0". The non-bitwise | evaluates both comparisons.
-                if (ManDiscsReturn["Manufacturer"].ToString() == "Microsoft Corporation" | ManDiscsReturn["Manufacturer"].ToString() == "Intel Corporation")
+                if (BaseBoardReturn["Manufacturer"].ToString() == "Microsoft Corporation" | BaseBoardReturn["Manufacturer"].ToString() == "Intel Corporation")
                 {
                     strVirtPhys = "1";
                 }
@@ -553,21 +551,21 @@ string WindowsVersion = string.Empty;
 
                 // sys.configurations reports min and max server memory in MB. Column 0 of these
                 // rows is stored as given.
-                SqlDataAdapter getMindamSQLInstanceInfoAdapter = new SqlDataAdapter("SELECT value as InstanceMinMemory FROM sys.configurations WHERE name = 'min server memory (MB)'", sbSQLInstanceInfoConn);
+                SqlDataAdapter getMinMemorySQLInstanceInfoAdapter = new SqlDataAdapter("SELECT value as InstanceMinMemory FROM sys.configurations WHERE name = 'min server memory (MB)'", sbSQLInstanceInfoConn);
 
-                DataSet getMindamSQLInstanceInfoSet = new DataSet();
+                DataSet getMinMemorySQLInstanceInfoSet = new DataSet();
 
-                getMindamSQLInstanceInfoAdapter.Fill(getMindamSQLInstanceInfoSet);
+                getMinMemorySQLInstanceInfoAdapter.Fill(getMinMemorySQLInstanceInfoSet);
 
-                DataRow drMindam = getMindamSQLInstanceInfoSet.Tables[0].Rows[0];
+                DataRow drMinMemory = getMinMemorySQLInstanceInfoSet.Tables[0].Rows[0];
 
-                SqlDataAdapter getMaxdamSQLInstanceInfoAdapter = new SqlDataAdapter("SELECT value as InstanceMaxMemory FROM sys.configurations WHERE name = 'max server memory (MB)'", sbSQLInstanceInfoConn);
+                SqlDataAdapter getMaxMemorySQLInstanceInfoAdapter = new SqlDataAdapter("SELECT value as InstanceMaxMemory FROM sys.configurations WHERE name = 'max server memory (MB)'", sbSQLInstanceInfoConn);
 
-                DataSet getMaxdamSQLInstanceInfoSet = new DataSet();
+                DataSet getMaxMemorySQLInstanceInfoSet = new DataSet();
 
-                getMaxdamSQLInstanceInfoAdapter.Fill(getMaxdamSQLInstanceInfoSet);
+                getMaxMemorySQLInstanceInfoAdapter.Fill(getMaxMemorySQLInstanceInfoSet);
 
-                DataRow drMaxdam = getMaxdamSQLInstanceInfoSet.Tables[0].Rows[0];
+                DataRow drMaxMemory = getMaxMemorySQLInstanceInfoSet.Tables[0].Rows[0];
 
 
                 string strSQLServerSvcAcct = "";
@@ -620,8 +618,8 @@ string WindowsVersion = string.Empty;
                 myCommand5.Parameters.AddWithValue("@InstanceServicePack", strInstanceServicePack);
                 myCommand5.Parameters.AddWithValue("@InstanceLoginMode", strInstanceLoginMode);
                 myCommand5.Parameters.AddWithValue("@InstanceMemory", strInstanceSQLMemory);
-                myCommand5.Parameters.AddWithValue("@InstanceMinMemory", drMindam[0].ToString());
-                myCommand5.Parameters.AddWithValue("@InstanceMaxMemory", drMaxdam[0].ToString());
+                myCommand5.Parameters.AddWithValue("@InstanceMinMemory", drMinMemory[0].ToString());
+                myCommand5.Parameters.AddWithValue("@InstanceMaxMemory", drMaxMemory[0].ToString());
                 myCommand5.Parameters.AddWithValue("@InstanceOSVersion", GetWindowsVersion((strInstanceName.ToString())));
                 myCommand5.Parameters.AddWithValue("@InstanceProcessorArchitecture", strCPUArch);
                 myCommand5.Parameters.AddWithValue("@InstanceProcessorName", strCPUProc);

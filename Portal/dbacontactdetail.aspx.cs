@@ -62,8 +62,8 @@ public partial class DBAContactDetail : System.Web.UI.Page
         db.AddInParameter(dbCommand, "@DBAHomePhone", DbType.String, txtDBAHomePhone.Text);
         db.AddInParameter(dbCommand, "@DBAContactEMail", DbType.String, txtDBAContactEmail.Text);
         db.AddInParameter(dbCommand, "@DBAOnCallContactEMail", DbType.String, txtDBAOnCallContactEmail.Text);
-        db.AddInParameter(dbCommand, "@DBANotificationFlag", DbType.String, Convert.ToBoolean(chkboxDBANotificationFlag.Checked).ToString());
-        db.AddInParameter(dbCommand, "@DBAOnCallFlag", DbType.String, Convert.ToBoolean(chkboxDBAOnCallFlag.Checked).ToString());
+        db.AddInParameter(dbCommand, "@DBANotificationFlag", DbType.String, chkboxDBANotificationFlag.Checked.ToString());
+        db.AddInParameter(dbCommand, "@DBAOnCallFlag", DbType.String, chkboxDBAOnCallFlag.Checked.ToString());
         db.AddInParameter(dbCommand, "@DBAContactID", DbType.String, Request.QueryString["DBAContactID"].ToString());
         db.ExecuteNonQuery(dbCommand);
 
