@@ -24,7 +24,7 @@ rootdn "cn=admin,$SUFFIX"
 directory $RUN/data
 access to * by * read
 CONF
-for h in RootDSE DBA; do
+for h in RootDSE DBA "$SUFFIX"; do
   grep -Eqi "^127\.0\.0\.1([[:space:]]+[^[:space:]]+)*[[:space:]]+$h([[:space:]]|\$)" /etc/hosts || echo "127.0.0.1 $h" >> /etc/hosts
 done
 if [ -f "$RUN/slapd.pid" ] && kill -0 "$(cat "$RUN/slapd.pid")" 2>/dev/null; then echo "slapd already running"; exit 0; fi
